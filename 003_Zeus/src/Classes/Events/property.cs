@@ -1,0 +1,12 @@
+using Zeus.Infrastructure;
+
+namespace Zeus.Classes.Events
+{
+    /// <summary>
+    /// Fires property Event
+    /// </summary>
+    public class property : BaseEvent<object>
+    {
+    }
+
+}

@@ -1,0 +1,11 @@
+using Zeus.Infrastructure;
+
+namespace Zeus.Events
+{
+    /// <summary>
+    /// Hub event with an object payload. All behaviour comes from the generic base.
+    /// </summary>
+    public class ErrorList : BaseEvent<object>
+    {
+    }
+}

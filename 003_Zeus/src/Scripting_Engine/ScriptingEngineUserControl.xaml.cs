@@ -1,0 +1,161 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+using System.IO.IsolatedStorage;
+using System.IO;
+using System.Windows.Browser;
+
+namespace Scripting_Engine
+{
+    public partial class ScriptingEngineUserControl : UserControl
+    {
+        /// <summary>
+        /// This Argument Containes IsDirty If It Changed The Text Of The Script Txt Box
+        /// </summary>
+        private bool IsDirty = false;
+        #region (Consructor) public ScriptingEngineUserControl()
+        public ScriptingEngineUserControl()
+        {
+            InitializeComponent();
+        }
+        #endregion
+        /// <summary>
+        /// This private void contains the tasks that will be
+        /// done for loading a saved script or getting a new
+        /// text file from the dialog
+        /// </summary>
+        /// <param name="sender">
+        /// This Event Is From The Open Button
+        /// </param>
+        /// <param name="e"></param>
+        #region (private Methode) OpenMenu(Done)
+        private void Open_Click(object sender, RoutedEventArgs e)
+        {
+            // An empty name loads a file picked from disk. Any other text, even spaces, is treated
+            // as an isolated-storage name, and FileMode.Open throws if no such file exists there.
+            if (TxtFileName.Text == string.Empty)
+            {
+                var objDialog = new OpenFileDialog();
+                objDialog.Multiselect = false;
+                bool? blnResult = objDialog.ShowDialog();
+                if (blnResult == true)
+                {
+                    using (var objStore = IsolatedStorageFile.GetUserStoreForApplication())
+                    {
+                        using (var reader =
+                            new StreamReader(objDialog.File.OpenRead()))
+                        {
+                            string strData = string.Empty;
+                            // ReadToEnd consumes the whole stream, so this loop runs at most once;
+                            // an empty file leaves strData empty.
+                            while (!reader.EndOfStream)
+                            {
+                                strData = reader.ReadToEnd();
+                            }
+                            // Setting Text raises TextChanged, which sets IsDirty, so a script
+                            // that was only opened still prompts on Close.
+                            TxtFileData.Text = strData;
+                            reader.Close();
+                        }
+                    }
+                }
+            }
+            else
+            {
+                string strData = string.Empty;
+                string strFileName = TxtFileName.Text;
+                using (var objStore = IsolatedStorageFile.GetUserStoreForApplication())
+                {
+                    using (var isoStream = new IsolatedStorageFileStream(strFileName,
+                        FileMode.Open, objStore))
+                    {
+                        using (var reader = new StreamReader(isoStream))
+                        {
+                            while (!reader.EndOfStream)
+                            {
+                                strData = reader.ReadToEnd();
+                            }
+                            TxtFileData.Text = strData;
+                            reader.Close();
+                        }
+                    }
+                }
+            }
+        }
+
+        #endregion
+
+        private void Button_Click(object sender, RoutedEventArgs e)
+        {
+            var strFileName = string.Empty;
+            strFileName = TxtFileName.Text;
+            SetData(TxtFileData.Text, strFileName);
+        }
+
+        /// <summary>
+        /// FileMode.Create replaces any existing file of that name. Disposing the writer flushes
+        /// the text before the stream closes. An empty name throws.
+        /// </summary>
+        public static void SetData(string strData, string strFileName)
+        {
+            using (var objStore = IsolatedStorageFile.GetUserStoreForApplication())
+            {
+                using (var isoStream = new IsolatedStorageFileStream(strFileName,
+                    FileMode.Create, objStore))
+                {
+                    using (StreamWriter writer = new StreamWriter(isoStream))
+                    {
+                        writer.Write(strData);
+                    }
+                }
+            }
+        }
+
+        public static string GetDataFromTextBox(string FromTxtbx)
+        {
+            return FromTxtbx;
+        }
+
+        private void CloseBtn_Click(object sender, RoutedEventArgs e)
+        {
+            if (IsDirty == true)
+            {
+                // OK saves under the current name and Cancel skips saving; the window is closed
+                // either way.
+                if (MessageBox.Show("do u want 2 save", "save", MessageBoxButton.OKCancel) == MessageBoxResult.OK)
+                {
+                    SaveFile(TxtFileName.Text, TxtFileData.Text);
+                }
+                HtmlPage.Window.Eval("window.close()");
+            }
+            else
+            {
+                HtmlPage.Window.Eval("window.close()");
+            }
+
+        }
+
+        /// <summary>
+        /// TxtFileName is the isolated-storage key, so entering the same name and pressing Open
+        /// reads this text back.
+        /// </summary>
+        private void BSave_Click(object sender, RoutedEventArgs e)
+        {
+            SaveFile(TxtFileName.Text, TxtFileData.Text);
+        }
+
+        private void SaveFile(string FileName, string FileData)
+        {
+            SetData(FileData, FileName);
+        }
+
+        private void TxtFileData_TextChanged(object sender, TextChangedEventArgs e)
+        {
+            // Set by any edit; nothing in this class clears it, not even a save.
+            IsDirty = true;
+        }
+
+        public static string Data = string.Empty;
+    }
+}

@@ -51,7 +51,7 @@ namespace tac
 
             // Blending is off because the texture fills the viewport. Fading comes from tinting
             // all channels by TransitionAlpha toward black.
-            spriteBatch.Begin(SpriteBlendMode.None);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Opaque);
             spriteBatch.Draw(backgroundTexture, fullscreen, new Color(fade, fade, fade));
             spriteBatch.End();
         }

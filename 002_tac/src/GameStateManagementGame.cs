@@ -53,7 +53,7 @@ namespace tac
         {
             // Clears every frame before the screens draw, so nothing from the last frame shows
             // through transparent areas.
-            graphics.GraphicsDevice.Clear(Microsoft.Xna.Framework.Graphics.Color.Black);
+            graphics.GraphicsDevice.Clear(Color.Black);
 
             // The real drawing happens inside the screen manager component.
             base.Draw(gameTime);

@@ -22,8 +22,8 @@ namespace tac
         /// <summary>
         /// Player colours used for the actions-left text and the turn announcement.
         /// </summary>
-        private Microsoft.Xna.Framework.Graphics.Color p1Color = new Microsoft.Xna.Framework.Graphics.Color(255, 140, 0);
-        private Microsoft.Xna.Framework.Graphics.Color p2Color = new Microsoft.Xna.Framework.Graphics.Color(46, 83, 32);
+        private Color p1Color = new Color(255, 140, 0);
+        private Color p2Color = new Color(46, 83, 32);
 
         //Farseer element
         private PhysicsSimulator physics;
@@ -309,9 +309,9 @@ namespace tac
 
                 spriteBatch.DrawString(scoreFont, "or", new Vector2(position.X - 42 / zoom, position.Y - 68 / zoom), Color.White, 0.0f, new Vector2(0.0f, 0.0f), .7f / zoom, SpriteEffects.None, 0.0f);
 
-                spriteBatch.DrawString(scoreFont, Seeds.energyCost + " Energy", new Vector2(position.X - 160 / zoom, position.Y - 32 / zoom), Color.White, 0.0f, new Vector2(0.0f, 0.0f), .6f / zoom, SpriteEffects.None, 0.0f);
+                spriteBatch.DrawString(scoreFont, Constants.ENERGY_COST_OF_FRUIT + " Energy", new Vector2(position.X - 160 / zoom, position.Y - 32 / zoom), Color.White, 0.0f, new Vector2(0.0f, 0.0f), .6f / zoom, SpriteEffects.None, 0.0f);
 
-                spriteBatch.DrawString(scoreFont, Fruit.energyCost + " Energy", new Vector2(position.X - 4 / zoom, position.Y - 32 / zoom), Color.White, 0.0f, new Vector2(0.0f, 0.0f), .6f / zoom, SpriteEffects.None, 0.0f);
+                spriteBatch.DrawString(scoreFont, Constants.ENERGY_COST_OF_SEED + " Energy", new Vector2(position.X - 4 / zoom, position.Y - 32 / zoom), Color.White, 0.0f, new Vector2(0.0f, 0.0f), .6f / zoom, SpriteEffects.None, 0.0f);
 
                 #region bounding rectangle
 

@@ -32,7 +32,7 @@ namespace tac
             this.treeHealthFont = game.Content.Load<SpriteFont>("Fonts/instructionFont");
 
             // Load the level file
-            Load("Content\\LevelXMLFiles\\" + level);
+            Load(System.IO.Path.Combine("Content", "LevelXMLFiles", level));
         }
 
         /// <summary>

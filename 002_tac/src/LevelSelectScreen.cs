@@ -8,16 +8,6 @@ using DemoBaseXNA;
 using System.IO;
 
 using Microsoft.Xna.Framework.Media;
-using FarseerPhysics.Collision.Shapes;
-using FarseerPhysics.Common;
-using FarseerPhysics.Controllers;
-using FarseerPhysics.DebugViews;
-using FarseerPhysics.Diagnostics;
-using FarseerPhysics.Dynamics;
-using FarseerPhysics.Dynamics.Contacts;
-using FarseerPhysics.Dynamics.Joints;
-using FarseerPhysics.Factories;
-using FarseerPhysics.Common.Decomposition;
 
 namespace tac
 {
@@ -45,7 +35,7 @@ namespace tac
             this.content = content;
 
             // The relative path resolves against the process's current directory.
-            DirectoryInfo d = new DirectoryInfo(@"Content\LevelXMLFiles");
+            DirectoryInfo d = new DirectoryInfo(Path.Combine("Content", "LevelXMLFiles"));
             fileInfo = d.GetFiles("*.xml", SearchOption.TopDirectoryOnly);
             numberOfLevels = fileInfo.Length;
 
@@ -76,7 +66,7 @@ namespace tac
                 // Everything before the first '.' becomes the level name and the thumbnail asset
                 // name. Each level file therefore needs a texture under LevelXMLFiles with that
                 // name, or Load throws.
-                string lvlString = fileInfo[i - 1].ToString();
+                string lvlString = fileInfo[i - 1].Name;
                 string[] lvlTempString = lvlString.Split('.');
 
                 levelNames.Add(lvlTempString[0]);
@@ -111,7 +101,7 @@ namespace tac
         void LevelSelected(object sender, PlayerIndexEventArgs e)
         {
            // Subtracting one maps the menu index back to the file index, since entry 0 is Random.
-           levelString = fileInfo[SelectedEntry-1].ToString();
+           levelString = fileInfo[SelectedEntry-1].Name;
             SoundEngine.Instance.ControlMusic("Stop");
             PlayLevelSelected(e);
         }
@@ -122,7 +112,7 @@ namespace tac
             // The upper bound is exclusive, so any of the N level files can be picked.
             int rand = rndNum.Next(0, numberOfLevels);
 
-           levelString = fileInfo[rand].ToString();
+           levelString = fileInfo[rand].Name;
             SoundEngine.Instance.ControlMusic("Stop");
             PlayLevelSelected(e);
         }

@@ -68,7 +68,7 @@ namespace tac
 
             spriteBatch.Begin();
 
-            spriteBatch.Draw(bg, new Rectangle(0, 260, 1027, 180), new Color(255, 255, 255, TransitionAlpha));
+            spriteBatch.Draw(bg, new Rectangle(0, 260, 1027, 180), new Color(255, 255, 255, (int)TransitionAlpha));
 
             spriteBatch.End();
 

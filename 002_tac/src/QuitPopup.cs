@@ -1,5 +1,4 @@
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Content;
 
@@ -62,8 +61,8 @@ namespace tac
             spriteBatch.Begin();
             bg = content.Load<Texture2D>("Graphics/confirmBox");
             // The box and the text fade in and out with the same TransitionAlpha.
-            spriteBatch.Draw(bg, new Rectangle(0, 160, 1027, 280), new Color(255, 255, 255, TransitionAlpha));
-            spriteBatch.DrawString(ScreenManager.Font, "Quit game and return\nto main menu?", new Vector2(310, 180), new Color(0, 0, 0, TransitionAlpha));
+            spriteBatch.Draw(bg, new Rectangle(0, 160, 1027, 280), new Color(255, 255, 255, (int)TransitionAlpha));
+            spriteBatch.DrawString(ScreenManager.Font, "Quit game and return\nto main menu?", new Vector2(310, 180), new Color(0, 0, 0, (int)TransitionAlpha));
 
             spriteBatch.End();
             base.Draw(gameTime);

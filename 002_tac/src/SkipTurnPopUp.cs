@@ -50,7 +50,7 @@ namespace tac
             spriteBatch.Begin();
             // Draws the confirm box band from y 260, 180 px high, fading with the transition.
             // base.Draw then puts the entries on top.
-            spriteBatch.Draw(bg, new Rectangle(0, 260, 1027, 180), new Color(255, 255, 255, TransitionAlpha));
+            spriteBatch.Draw(bg, new Rectangle(0, 260, 1027, 180), new Color(255, 255, 255, (int)TransitionAlpha));
             spriteBatch.End();
             base.Draw(gameTime);
 

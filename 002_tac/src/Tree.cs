@@ -74,9 +74,6 @@ namespace tac
         LinearSpring leftElasticSpring;
         LinearSpring rightElasticSpring;
 
-        Elastic leftElastic;
-        Elastic rightElastic;
-
         int treeHealth;
         int tierHealth;
         float treeAngle;
@@ -661,8 +658,8 @@ namespace tac
         /// </summary>
         public void ResetDynamics()
         {
-            leftElastic.ResetDynamics();
-            rightElastic.ResetDynamics();
+            leftElasticSpring.ResetDynamics();
+            rightElasticSpring.ResetDynamics();
 
             headLeftBody.ResetDynamics();
             headRightBody.ResetDynamics();
@@ -933,21 +930,16 @@ namespace tac
             int width = 1;
             int height = 1;
 
-            // This makes a 1×1 white texture for DrawLine by clearing a render target, swapping in
-            // a matching depth buffer for the duration. The previous depth buffer is restored
-            // afterwards, and the render target is reset to the back buffer.
-            RenderTarget2D renderTarget = new RenderTarget2D(game.Graphics.GraphicsDevice, width, height, 1, game.Graphics.GraphicsDevice.PresentationParameters.BackBufferFormat, game.Graphics.GraphicsDevice.PresentationParameters.MultiSampleType, game.Graphics.GraphicsDevice.PresentationParameters.MultiSampleQuality, RenderTargetUsage.PreserveContents);
+            // This makes a 1×1 white texture for DrawLine by clearing a render target with its
+            // own depth buffer, then resetting the render target to the back buffer.
+            RenderTarget2D renderTarget = new RenderTarget2D(game.Graphics.GraphicsDevice, width, height, false, game.Graphics.GraphicsDevice.PresentationParameters.BackBufferFormat, game.Graphics.GraphicsDevice.PresentationParameters.DepthStencilFormat, game.Graphics.GraphicsDevice.PresentationParameters.MultiSampleCount, RenderTargetUsage.PreserveContents);
 
-            DepthStencilBuffer depthStencil = new DepthStencilBuffer(game.Graphics.GraphicsDevice, width, height, game.Graphics.GraphicsDevice.DepthStencilBuffer.Format, game.Graphics.GraphicsDevice.PresentationParameters.MultiSampleType, game.Graphics.GraphicsDevice.PresentationParameters.MultiSampleQuality);
-            game.Graphics.GraphicsDevice.SetRenderTarget(0, renderTarget);
-            DepthStencilBuffer oldDepthStencil = game.Graphics.GraphicsDevice.DepthStencilBuffer;
-            game.Graphics.GraphicsDevice.DepthStencilBuffer = depthStencil;
+            game.Graphics.GraphicsDevice.SetRenderTarget(renderTarget);
             game.Graphics.GraphicsDevice.Clear(Color.White);
 
-            game.Graphics.GraphicsDevice.SetRenderTarget(0, null);
-            game.Graphics.GraphicsDevice.DepthStencilBuffer = oldDepthStencil;
+            game.Graphics.GraphicsDevice.SetRenderTarget(null);
 
-            pixel = renderTarget.GetTexture();
+            pixel = renderTarget;
         }
         
         public void DrawLine(SpriteBatch sprite, Vector2 start, Vector2 end, Color color)

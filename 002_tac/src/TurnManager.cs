@@ -54,7 +54,7 @@ namespace tac {
                     focusTree = 0;
                 }
             }
-            while (currentPlayer.Trees[focusTree].Tier == TreeTier.Seed);
+            while (currentPlayer.Trees[focusTree].Tier == Tree.TierTypes.SPROUT);
             game.IsASeed = false;
             return focusTree;
         }

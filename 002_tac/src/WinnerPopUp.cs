@@ -67,12 +67,12 @@ namespace tac
             bg = content.Load<Texture2D>("Graphics/confirmBox");
             SpriteFont spriteFont = content.Load<SpriteFont>("Fonts/largeFont");
 
-            spriteBatch.Draw(bg, new Rectangle(0, 130, 1027, 280), new Color(255, 255, 255, TransitionAlpha));
+            spriteBatch.Draw(bg, new Rectangle(0, 130, 1027, 280), new Color(255, 255, 255, (int)TransitionAlpha));
 
             // Player IDs are zero-based, so ID 0 is shown as "Player 1".
             String winningPlayer = "Player " + (turnManager.WinningPlayer.ID + 1) + " wins!";
 
-            spriteBatch.DrawString(spriteFont, winningPlayer, new Vector2(180, 150), new Color(0, 0, 0, TransitionAlpha));
+            spriteBatch.DrawString(spriteFont, winningPlayer, new Vector2(180, 150), new Color(0, 0, 0, (int)TransitionAlpha));
 
             spriteBatch.End();
 

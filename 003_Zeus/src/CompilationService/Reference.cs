@@ -102,4 +102,115 @@ namespace Zeus.CompilationService {
             }
         }
     }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.ServiceContractAttribute(Namespace="http://tempuri.org/", ConfigurationName="CompilationService.ICompilationWCFService")]
+    public interface ICompilationWCFService {
+        
+        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/ICompilationWCFService/GetErrors", ReplyAction="http://tempuri.org/ICompilationWCFService/GetErrorsResponse")]
+        System.IAsyncResult BeginGetErrors(System.Collections.ObjectModel.ObservableCollection<string> fileNames, System.Collections.ObjectModel.ObservableCollection<string> codes, System.AsyncCallback callback, object asyncState);
+        
+        System.Collections.ObjectModel.ObservableCollection<Zeus.CompilationService.ErrorItem> EndGetErrors(System.IAsyncResult result);
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public interface ICompilationWCFServiceChannel : Zeus.CompilationService.ICompilationWCFService, System.ServiceModel.IClientChannel {
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public partial class CompilationWCFServiceClient : System.ServiceModel.ClientBase<Zeus.CompilationService.ICompilationWCFService>, Zeus.CompilationService.ICompilationWCFService {
+        
+        private BeginOperationDelegate onBeginGetErrorsDelegate;
+        
+        private EndOperationDelegate onEndGetErrorsDelegate;
+        
+        private System.Threading.SendOrPostCallback onGetErrorsCompletedDelegate;
+        
+        public CompilationWCFServiceClient() {
+        }
+        
+        public CompilationWCFServiceClient(string endpointConfigurationName) : 
+                base(endpointConfigurationName) {
+        }
+        
+        public CompilationWCFServiceClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
+                base(binding, remoteAddress) {
+        }
+        
+        public event System.EventHandler<GetErrorsCompletedEventArgs> GetErrorsCompleted;
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.IAsyncResult Zeus.CompilationService.ICompilationWCFService.BeginGetErrors(System.Collections.ObjectModel.ObservableCollection<string> fileNames, System.Collections.ObjectModel.ObservableCollection<string> codes, System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginGetErrors(fileNames, codes, callback, asyncState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.Collections.ObjectModel.ObservableCollection<Zeus.CompilationService.ErrorItem> Zeus.CompilationService.ICompilationWCFService.EndGetErrors(System.IAsyncResult result) {
+            return base.Channel.EndGetErrors(result);
+        }
+        
+        private System.IAsyncResult OnBeginGetErrors(object[] inValues, System.AsyncCallback callback, object asyncState) {
+            System.Collections.ObjectModel.ObservableCollection<string> fileNames = ((System.Collections.ObjectModel.ObservableCollection<string>)(inValues[0]));
+            System.Collections.ObjectModel.ObservableCollection<string> codes = ((System.Collections.ObjectModel.ObservableCollection<string>)(inValues[1]));
+            return ((Zeus.CompilationService.ICompilationWCFService)(this)).BeginGetErrors(fileNames, codes, callback, asyncState);
+        }
+        
+        private object[] OnEndGetErrors(System.IAsyncResult result) {
+            System.Collections.ObjectModel.ObservableCollection<Zeus.CompilationService.ErrorItem> retVal = ((Zeus.CompilationService.ICompilationWCFService)(this)).EndGetErrors(result);
+            return new object[] {
+                    retVal};
+        }
+        
+        private void OnGetErrorsCompleted(object state) {
+            if ((this.GetErrorsCompleted != null)) {
+                InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
+                this.GetErrorsCompleted(this, new GetErrorsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+            }
+        }
+        
+        public void GetErrorsAsync(System.Collections.ObjectModel.ObservableCollection<string> fileNames, System.Collections.ObjectModel.ObservableCollection<string> codes) {
+            this.GetErrorsAsync(fileNames, codes, null);
+        }
+        
+        public void GetErrorsAsync(System.Collections.ObjectModel.ObservableCollection<string> fileNames, System.Collections.ObjectModel.ObservableCollection<string> codes, object userState) {
+            if ((this.onBeginGetErrorsDelegate == null)) {
+                this.onBeginGetErrorsDelegate = new BeginOperationDelegate(this.OnBeginGetErrors);
+            }
+            if ((this.onEndGetErrorsDelegate == null)) {
+                this.onEndGetErrorsDelegate = new EndOperationDelegate(this.OnEndGetErrors);
+            }
+            if ((this.onGetErrorsCompletedDelegate == null)) {
+                this.onGetErrorsCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnGetErrorsCompleted);
+            }
+            base.InvokeAsync(this.onBeginGetErrorsDelegate, new object[] {
+                        fileNames,
+                        codes}, this.onEndGetErrorsDelegate, this.onGetErrorsCompletedDelegate, userState);
+        }
+        
+        protected override Zeus.CompilationService.ICompilationWCFService CreateChannel() {
+            return new CompilationWCFServiceClientChannel(this);
+        }
+        
+        private class CompilationWCFServiceClientChannel : ChannelBase<Zeus.CompilationService.ICompilationWCFService>, Zeus.CompilationService.ICompilationWCFService {
+            
+            public CompilationWCFServiceClientChannel(System.ServiceModel.ClientBase<Zeus.CompilationService.ICompilationWCFService> client) : 
+                    base(client) {
+            }
+            
+            public System.IAsyncResult BeginGetErrors(System.Collections.ObjectModel.ObservableCollection<string> fileNames, System.Collections.ObjectModel.ObservableCollection<string> codes, System.AsyncCallback callback, object asyncState) {
+                object[] _args = new object[2];
+                _args[0] = fileNames;
+                _args[1] = codes;
+                System.IAsyncResult _result = base.BeginInvoke("GetErrors", _args, callback, asyncState);
+                return _result;
+            }
+            
+            public System.Collections.ObjectModel.ObservableCollection<Zeus.CompilationService.ErrorItem> EndGetErrors(System.IAsyncResult result) {
+                object[] _args = new object[0];
+                System.Collections.ObjectModel.ObservableCollection<Zeus.CompilationService.ErrorItem> _result = ((System.Collections.ObjectModel.ObservableCollection<Zeus.CompilationService.ErrorItem>)(base.EndInvoke("GetErrors", _args, result)));
+                return _result;
+            }
+        }
+    }
 }

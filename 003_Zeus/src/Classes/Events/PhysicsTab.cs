@@ -1,0 +1,8 @@
+using Zeus.Infrastructure;
+
+namespace Zeus.Classes.Events
+{
+    public class PhysicsTab : BaseEvent<object>
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Zeus.Infrastructure;
+
+namespace Zeus.Events
+{
+    public class ViewSolutionExplorer : BaseEvent<object>
+    {
+    }
+}

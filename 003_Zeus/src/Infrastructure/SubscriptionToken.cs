@@ -1,0 +1,9 @@
+namespace Zeus.Infrastructure
+{
+    /// <summary>
+    /// Names one subscription, for Contains and Unsubscribe.
+    /// </summary>
+    public class SubscriptionToken
+    {
+    }
+}

@@ -125,7 +125,7 @@ namespace Zeus
             {
                 System.IO.Stream stream = ofd.File.OpenRead();
                 videoDocument videoDocument = new videoDocument(stream);
-                viewvideo viewvidoe = new viewvideo(videoDocument);
+                videowindow viewvidoe = new videowindow(videoDocument);
                 viewvidoe.Show();
 
 

@@ -9,10 +9,8 @@ using System.IO.IsolatedStorage;
 using System.Xml.Linq;
 using System.IO;
 using Zeus.UserControls;
-using Microsoft.Silverlight.Studio.Infrastructure;
 
 using System.Windows.Controls;
-using Microsoft.Silverlight.Studio.Helpers;
 using Zeus.Events;
 using Zeus.Classes.Events;
 

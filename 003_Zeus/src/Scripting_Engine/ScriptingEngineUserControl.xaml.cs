@@ -6,7 +6,7 @@ using System.IO.IsolatedStorage;
 using System.IO;
 using System.Windows.Browser;
 
-namespace Scripting_Engine
+namespace Zeus.Classes.Engines.Scripting_Engine
 {
     public partial class ScriptingEngineUserControl : UserControl
     {
@@ -18,6 +18,16 @@ namespace Scripting_Engine
         public ScriptingEngineUserControl()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// Edits a project document: its isolated-storage file is opened, and Save writes it back.
+        /// </summary>
+        public ScriptingEngineUserControl(Zeus.Classes.Documents.Document document)
+            : this()
+        {
+            TxtFileName.Text = document.FilePath;
+            Open_Click(this, null);
         }
         #endregion
         /// <summary>

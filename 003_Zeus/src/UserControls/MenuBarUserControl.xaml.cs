@@ -15,19 +15,10 @@ using System.Net.Sockets;
 using Zeus.Classes;
 using Zeus.Classes.Views;
 using Zeus.Classes.Documents;
-using Zeus.Classes.Managers;
 using Zeus.CompilationService;
 using Zeus.Events;
 using System.Xml.Linq;
-using ColorPicker;
 using FarseerGames.FarseerPhysics;
-using Zeus.PhysicsObjects;
-using Zeus.PhysicsObjects.Border;
-using Zeus.PhysicsObjects.Circles;
-using Zeus.PhysicsObjects.Mesh;
-using Zeus.PhysicsObjects.Paths;
-using Zeus.PhysicsObjects.Polygons;
-using Zeus.PhysicsObjects.Rectangles;
 
 namespace Zeus.UserControls
 {
@@ -147,7 +138,7 @@ namespace Zeus.UserControls
 
                 videoDocument doc = new videoDocument(Str);
 
-                viewvideo video = new viewvideo(doc);               
+                videowindow video = new videowindow(doc);               
                 video.Show();
             }
             else

@@ -122,7 +122,7 @@ namespace Zeus.UserControls
                                  view_Class.Render();
                                  break;
                              case ProjectItem_Types.Scene:
-                                 var view_Scene = new SceneView((SceneDocument)Project.ProjectDocuments[docID]);
+                                 var view_Scene = new EditorSceneView((SceneDocument)Project.ProjectDocuments[docID]);
                                  Project.ProjectDocuments[docID].Lview.Add(view_Scene);
                                  view_Scene.Render();
                                  break;

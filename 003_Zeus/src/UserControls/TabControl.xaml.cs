@@ -68,7 +68,7 @@ namespace Zeus.UserControls
                 switch (d.DocType)
                 {
                     case ProjectItem_Types.Class:
-                        myViewModelCollection.Add(new MyViewModel() { Title = d.FileName, View=view, Content = new EditorText(d) });
+                        myViewModelCollection.Add(new MyViewModel() { Title = d.FileName, View=view, Content = new ScriptingEngineUserControl(d) });
                         break;
                     case ProjectItem_Types.Image:
                         myViewModelCollection.Add(new MyViewModel() { Title = d.FileName, View=view, Content = new EditorImage(d) });
@@ -80,10 +80,10 @@ namespace Zeus.UserControls
                         myViewModelCollection.Add(new MyViewModel() { Title = d.FileName, View=view, Content = new EditorVideo(d) });
                         break;
                     case ProjectItem_Types.Scene:
-                        myViewModelCollection.Add(new MyViewModel() { Title = d.FileName, View=view, Content = new Scene2DUserControl() });
+                        myViewModelCollection.Add(new MyViewModel() { Title = d.FileName, View=view, Content = new SceneControl() });
                         break;
                     case ProjectItem_Types.Text:
-                        myViewModelCollection.Add(new MyViewModel() { Title = d.FileName, View=view, Content = new EditorText(d) });
+                        myViewModelCollection.Add(new MyViewModel() { Title = d.FileName, View=view, Content = new ScriptingEngineUserControl(d) });
                         break;
                 }
         }

@@ -10,6 +10,15 @@ namespace Zeus.UserControls
             InitializeComponent();
         }
 
+        /// <summary>
+        /// Plays a video file opened from disk.
+        /// </summary>
+        public videowindow(Zeus.Classes.Documents.videoDocument videoDoc)
+            : this()
+        {
+            media.SetSource(videoDoc.Stream);
+        }
+
         private void OkButtonClick(object sender, RoutedEventArgs e)
         {
             this.DialogResult = true;

@@ -15,6 +15,7 @@ namespace Zeus.Classes.Views
         :base(ImageDoc)
         {
             CDocument = ImageDoc;
+            Bimage.SetSource(ImageDoc.Stream);
             Render();
         }
 

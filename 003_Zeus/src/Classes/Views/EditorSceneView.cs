@@ -1,7 +1,4 @@
 using Studio;
-using Studio.Core;
-using Studio.Core.Implementations;
-using Studio.Core.WPF;
 using System.Windows;
 using System.Windows.Controls;
 

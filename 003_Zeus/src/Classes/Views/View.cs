@@ -24,6 +24,16 @@ namespace Zeus.Classes.Views
         public abstract void Initialize();
 
         public abstract void Show();
+
+        /// <summary>
+        /// Opens the document in an editor tab. A file opened from disk has no place in the
+        /// project to edit, so it only shows in its own window.
+        /// </summary>
+        public void Render()
+        {
+            if (CDocument.FilePath != null)
+                App.EventAggegator.GetEvent<Zeus.Events.AddNewTab>().Publish(this);
+        }
         #endregion Methods
     }
 

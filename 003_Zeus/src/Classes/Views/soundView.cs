@@ -14,6 +14,7 @@ namespace Zeus.Classes.Views
             : base(soundDoc)
         {
             this.CDocument = soundDoc;
+            child.mediaaaa.SetSource(soundDoc.Stream);
             Render();
         }
         public override void Initialize()

@@ -71,7 +71,7 @@ namespace Zeus.Classes.Engines.Video_Engine {
                 return;
             }
             this._contentLoaded = true;
-            System.Windows.Application.LoadComponent(this, new System.Uri("/Zeus;component/Classes/Engines/Video%20Engine/EditorVideo.xaml", System.UriKind.Relative));
+            System.Windows.Application.LoadComponent(this, new System.Uri("/Zeus;component/Classes/Engines/Video_Engine/EditorVideo.xaml", System.UriKind.Relative));
             this.LayoutRoot = ((System.Windows.Controls.Grid)(this.FindName("LayoutRoot")));
             this.media = ((System.Windows.Controls.MediaElement)(this.FindName("media")));
             this.Mute = ((System.Windows.Controls.Button)(this.FindName("Mute")));

@@ -1,0 +1,10 @@
+namespace Zeus.Classes.Documents
+{
+    public class MeshDocument : Document
+    {
+        public MeshDocument()
+            : base(ProjectItem_Types.Mesh)
+        {
+        }
+    }
+}

@@ -20,11 +20,13 @@ namespace tac.Tests
             Game = new GameStateManagementGame();
             Game.RunOneFrame();
             Screens = Game.Components.OfType<ScreenManager>().Single();
+            StartScreens = Screens.GetScreens();
             Graphics = (GraphicsDeviceManager)Game.Services.GetService(typeof(Microsoft.Xna.Framework.Graphics.IGraphicsDeviceService));
         }
 
         public GameStateManagementGame Game { get; }
         public ScreenManager Screens { get; }
+        public GameScreen[] StartScreens { get; }
         public GraphicsDeviceManager Graphics { get; }
 
         public void Frames(int count)

@@ -17,7 +17,7 @@ namespace tac.Tests
         [Fact]
         public void StartShowsTheMainMenuOverTheBackground()
         {
-            GameScreen[] screens = fixture.Screens.GetScreens();
+            GameScreen[] screens = fixture.StartScreens;
             Assert.IsType<BackgroundScreen>(screens[0]);
             MainMenuScreen menu = Assert.IsType<MainMenuScreen>(screens[1]);
             Assert.Equal(new[] { "New Game", "Instructions", "Turn Music Off", "Credits", "Exit" },

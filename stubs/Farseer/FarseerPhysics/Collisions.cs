@@ -172,15 +172,17 @@ namespace FarseerGames.FarseerPhysics.Collisions
         void AddPointContact(ContactList contacts, Vector2 point, float pointRadius, int sign)
         {
             Vector2 surface;
-            bool inside = Contains(point);
+            bool inside;
             if (IsCircle)
             {
+                inside = Contains(point);
                 Vector2 fromCentre = point - Body.Position;
                 surface = Body.Position + (fromCentre == Vector2.Zero ? -Vector2.UnitY : Vector2.Normalize(fromCentre)) * radius;
             }
             else
             {
                 Vector2[] world = WorldVertices;
+                inside = Calculator.PolygonContains(world, point);
                 surface = world[0];
                 for (int i = 0; i < world.Length; i++)
                 {

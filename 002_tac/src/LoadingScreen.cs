@@ -14,7 +14,7 @@ namespace tac
         bool otherScreensAreGone;
         GameScreen[] screensToLoad;
 
-        private LoadingScreen(ScreenManager screenManager, bool loadingIsSlow, GameScreen[] screensToLoad)
+        private LoadingScreen(bool loadingIsSlow, GameScreen[] screensToLoad)
         {
             this.loadingIsSlow = loadingIsSlow;
             this.screensToLoad = screensToLoad;
@@ -28,7 +28,7 @@ namespace tac
             foreach (GameScreen screen in screenManager.GetScreens())
                 screen.ExitScreen();
 
-            LoadingScreen loadingScreen = new LoadingScreen(screenManager, loadingIsSlow, screensToLoad);
+            LoadingScreen loadingScreen = new LoadingScreen(loadingIsSlow, screensToLoad);
 
             screenManager.AddScreen(loadingScreen, controllingPlayer);
         }

@@ -120,7 +120,11 @@ namespace tac
         public void Dispose()
         {
             branchBody.Dispose();
-            branchGeom.Dispose();
+            // A stub has no geom of its own: the branch it holds has, and goes with it.
+            if (stub)
+                branch.Dispose();
+            else
+                branchGeom.Dispose();
         }
 
         private bool OnCollision(Geom g1, Geom g2, ContactList contactList)

@@ -782,6 +782,11 @@ namespace tac
 
                 this.leftElasticSpring.Dispose();
                 this.rightElasticSpring.Dispose();
+
+                foreach (Branch branch in this.branchStubs)
+                {
+                    branch.Dispose();
+                }
             }
             else
             {

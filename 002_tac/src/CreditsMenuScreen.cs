@@ -40,7 +40,7 @@ namespace tac
 
 
             // Credits draw in their own batch before base.Draw draws the menu entry.
-            spriteBatch.Begin();
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
 
             // Draw Members
             spriteBatch.DrawString(ScreenManager.Font, leftString, PositionLeft, Color.Black, 0, Vector2.Zero, 0.7f, SpriteEffects.None, 0);

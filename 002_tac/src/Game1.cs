@@ -604,7 +604,7 @@ namespace tac
             ScreenManager.GraphicsDevice.Clear(ClearOptions.Target, new Color(111, 141, 187), 0, 0);
 
             SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
-            spriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend, null, null, null, null,
+            spriteBatch.Begin(SpriteSortMode.Immediate, BlendState.NonPremultiplied, null, null, null, null,
                 camera.CameraMatrix);
 
             level.Draw(spriteBatch, camera);

@@ -129,7 +129,7 @@ namespace tac
             Vector2 position = new Vector2(backMenuEntry.Position.X - 70, backMenuEntry.Position.Y - 295);
             Vector2 position2 = new Vector2(backMenuEntry.Position.X + 280, backMenuEntry.Position.Y - 125);
 
-            spriteBatch.Begin();
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
 			// The page number is shown one-based. For example, index 0 reads "Page 1 of 5".
 			spriteBatch.DrawString(ScreenManager.FontSmall, "Page " +(messageIndex+1)+ " of " +message.Count, position2, Color.Black);
 			spriteBatch.DrawString(ScreenManager.FontSmall, message[messageIndex], position, Color.Black);

@@ -126,7 +126,7 @@ namespace tac
         public override void Draw(GameTime gameTime)
         {
             SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
-            spriteBatch.Begin();
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
             // Draws the Random thumbnail plus one per level. The final Return entry has no
             // thumbnail.
             for (int i = 0; i <= numberOfLevels; i++)

@@ -69,7 +69,7 @@ namespace tac
                 Vector2 textSize = font.MeasureString(message);
                 Vector2 textPosition = (new Vector2(viewport.Width, viewport.Height) - textSize) / 2;
 
-                spriteBatch.Begin();
+                spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
                 spriteBatch.DrawString(font, message, textPosition, new Color(255, 255, 255, (int)TransitionAlpha));
                 spriteBatch.End();
             }

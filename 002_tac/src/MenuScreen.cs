@@ -165,7 +165,7 @@ namespace tac
                 position.X += transitionOffset * 512;
             }
 
-            spriteBatch.Begin();
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
 
             // Draw each menu entry in turn.
             for (int i = 0; i < menuEntries.Count; i++)

@@ -41,7 +41,7 @@ namespace tac
             // The prompt sits 175 px above the Yes entry, and base.Draw then draws the entries.
             Vector2 position = new Vector2(yesMenuEntry.Position.X, yesMenuEntry.Position.Y - 175f);
 
-            spriteBatch.Begin();
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
             spriteBatch.DrawString(ScreenManager.Font, "Are you sure \nyou want to \nexit the game?", position, Color.Black);
             spriteBatch.End();
 

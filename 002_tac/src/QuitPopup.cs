@@ -58,7 +58,7 @@ namespace tac
 
             SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
 
-            spriteBatch.Begin();
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
             bg = content.Load<Texture2D>("Graphics/confirmBox");
             // The box and the text fade in and out with the same TransitionAlpha.
             spriteBatch.Draw(bg, new Rectangle(0, 160, 1027, 280), new Color(255, 255, 255, (int)TransitionAlpha));

@@ -47,7 +47,7 @@ namespace tac
             // The background dims to two thirds of the transition alpha, so 255 gives 170.
             ScreenManager.FadeBackBufferToBlack(TransitionAlpha * 2 / 3);
             SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
-            spriteBatch.Begin();
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
             // Draws the confirm box band from y 260, 180 px high, fading with the transition.
             // base.Draw then puts the entries on top.
             spriteBatch.Draw(bg, new Rectangle(0, 260, 1027, 180), new Color(255, 255, 255, (int)TransitionAlpha));

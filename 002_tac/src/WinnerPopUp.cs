@@ -60,7 +60,7 @@ namespace tac
 
             SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
 
-            spriteBatch.Begin();
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
 
             // ContentManager caches loaded assets, so repeating these loads each frame returns the
             // same instances.

@@ -511,8 +511,8 @@ namespace tac
             {
                 turnManager.EndGame(tmp);
                 turnManager.SetPlayerTurn(tmp);
-                // Called on every update once the game is over, so the winner pop-up is added
-                // again each frame.
+                // Runs only while the game screen is active, so once the winner pop-up covers
+                // it, the pop-up is not added again.
                 camera.Update(mouseStateCurrent, mouseStatePrevious, turnManager.GameOver);
                 // Activate pop-up menu
                 ScreenManager.AddScreen(new WinnerPopUp(Graphics, Content, turnManager), ControllingPlayer);

@@ -20,7 +20,13 @@ namespace tac
         /// <summary>
         /// 0 when fully on, 1 when fully off.
         /// </summary>
-        public float TransitionPosition { get; protected set; } = 1;
+        public float TransitionPosition
+        {
+            get { return transitionPosition; }
+            protected set { transitionPosition = value; }
+        }
+
+        float transitionPosition = 1;
 
         /// <summary>
         /// Opacity from the transition: 255 when fully on, 0 when fully off.
@@ -30,7 +36,10 @@ namespace tac
             get { return (byte)(255 - TransitionPosition * 255); }
         }
 
-        public ScreenState ScreenState { get; protected set; } = ScreenState.TransitionOn;
+        /// <summary>
+        /// Starts as TransitionOn, the first ScreenState.
+        /// </summary>
+        public ScreenState ScreenState { get; protected set; }
 
         /// <summary>
         /// Set by ExitScreen; the manager removes the screen once its transition off ends.

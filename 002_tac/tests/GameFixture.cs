@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -29,10 +30,19 @@ namespace tac.Tests
         public GameScreen[] StartScreens { get; }
         public GraphicsDeviceManager Graphics { get; }
 
+        /// <summary>
+        /// Runs frames as Game.Run does: the window's events (pointer, focus) first, then a Tick.
+        /// MonoGame keeps that event loop private, so it is reached by reflection.
+        /// </summary>
         public void Frames(int count)
         {
+            object platform = typeof(Game).GetField("Platform", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game);
+            MethodInfo handleEvents = platform.GetType().GetMethod("SdlRunLoop", BindingFlags.NonPublic | BindingFlags.Instance);
             for (int i = 0; i < count; i++)
+            {
+                handleEvents.Invoke(platform, null);
                 Game.Tick();
+            }
         }
 
         /// <summary>
@@ -53,6 +63,27 @@ namespace tac.Tests
             Game1 game = new Game1(Graphics, file);
             Show(game);
             return game;
+        }
+
+        /// <summary>
+        /// Moves or presses the real pointer on the Xvfb display with xdotool, as a player does,
+        /// then runs two frames so the game reads it.
+        /// </summary>
+        public void Pointer(string action)
+        {
+            using (Process xdotool = Process.Start("xdotool", action))
+                xdotool.WaitForExit();
+            Frames(2);
+        }
+
+        /// <summary>
+        /// Moves the pointer to a point of the game window. SDL notices a move through its raw
+        /// motion, which a jump of the pointer does not send, so it ends with a one-pixel step.
+        /// </summary>
+        public void PointerTo(Vector2 point)
+        {
+            Rectangle window = Game.Window.ClientBounds;
+            Pointer("mousemove " + (window.X + (int)point.X + 1) + " " + (window.Y + (int)point.Y) + " mousemove_relative -- -1 0");
         }
 
         public static T Field<T>(object owner, string name)

@@ -82,16 +82,22 @@ namespace tac.Tests
         }
 
         [Fact]
-        public void ChoosingALevelLoadsTheGameThroughTheLoadingScreen()
+        public void ClickingALevelsTileLoadsThatLevelThroughTheLoadingScreen()
         {
             MainMenuScreen menu = new MainMenuScreen(fixture.Graphics, fixture.Game.Content);
             LevelSelectScreen levels = new LevelSelectScreen(fixture.Graphics, fixture.Game.Content, 0);
             fixture.Show(new BackgroundScreen(), menu, levels);
-            GameFixture.Field<System.Collections.Generic.List<MenuItem>>(levels, "levelSelectEntry")[0].OnSelectEntry(PlayerIndex.One);
+            fixture.Frames(40);
+            int meadow = GameFixture.Field<System.Collections.Generic.List<string>>(levels, "levelNames").IndexOf("Meadow");
+
+            fixture.PointerTo(GameFixture.Field<System.Collections.Generic.List<MenuItem>>(levels, "levelSelectEntry")[meadow].Position + new Vector2(45, 45));
+            fixture.Pointer("mousedown 1");
+            fixture.Pointer("mouseup 1");
 
             Assert.IsType<LoadingScreen>(fixture.Screens.GetScreens().Last());
             fixture.Frames(90);
             Game1 game = Assert.IsType<Game1>(fixture.Screens.GetScreens().Single());
+            Assert.Equal("Meadow.xml", GameFixture.Field<string>(game, "levelString"));
             Assert.Equal(2, GameFixture.Field<System.Collections.Generic.List<Player>>(game, "players").Count);
         }
     }

@@ -51,19 +51,56 @@ namespace tac.Tests
             Assert.Equal(30, game.turnManager.GetFocusTree().Energy);
         }
 
+        /// <summary>
+        /// Presses on the tree's release point, pulls down and left, and lets go.
+        /// </summary>
+        void DragAndRelease(Game1 game, Tree tree)
+        {
+            Vector2 grab = Vector2.Transform(tree.ReleasePoint, GameFixture.Field<Camera2D>(game, "camera").CameraMatrix);
+            fixture.PointerTo(grab);
+            fixture.Pointer("mousedown 1");
+            fixture.PointerTo(grab + new Vector2(-30, 20));
+            fixture.Pointer("mouseup 1");
+        }
+
+        /// <summary>
+        /// Runs the game, with extra physics steps, until its shot is gone: squashed and disposed
+        /// after 50 hits, or out of the level.
+        /// </summary>
+        void UntilTheShotIsGone(Game1 game)
+        {
+            List<Fruit> shots = GameFixture.Field<List<Fruit>>(game, "fruit");
+            for (int i = 0; i < 600 && shots.Count > 0; i++)
+            {
+                Simulate(game, 3);
+                fixture.Frames(1);
+            }
+            Assert.Empty(shots);
+        }
+
         [Fact]
-        public void FruitFallsBouncesRestsOnTheGroundAndIsSquashedAfter50Hits()
+        public void DraggingFromTheFocusedTreeFiresAndTheSecondShotEndsTheTurn()
         {
             Game1 game = fixture.StartLevel("Meadow.xml");
-            Fruit fruit = Launch(game, Players(game)[0], new Vector2(1500, 900), Vector2.Zero, false);
+            Tree tree = game.turnManager.GetFocusTree();
+            fixture.Frames(120);
 
-            Simulate(game, 40);
-            Assert.InRange(fruit.FruitHitCount, 1, 50);
-            Assert.True(fruit.FruitBody.LinearVelocity.Y < 0, "the fruit bounces off the ground");
+            DragAndRelease(game, tree);
+            Fruit shot = GameFixture.Field<List<Fruit>>(game, "fruit").Single();
+            Assert.False(shot.FruitBody.IsStatic);
+            Assert.Equal(26, tree.Energy);
+            Assert.Equal(1, game.turnManager.NumberOfActions);
 
-            Simulate(game, 200);
-            Assert.InRange(fruit.FruitBody.Position.Y, 1080, 1085);
-            Assert.True(fruit.FruitHitCount > 50);
+            UntilTheShotIsGone(game);
+            Assert.True(GameFixture.Field<bool>(shot, "drawSquashedFruit"), "the shot was squashed before it went");
+            Assert.Equal(0, game.turnManager.GetPlayerTurn().ID);
+            fixture.Frames(120);
+
+            DragAndRelease(game, tree);
+            Assert.Equal(22, tree.Energy);
+            UntilTheShotIsGone(game);
+            fixture.Frames(70);
+            Assert.Equal(1, game.turnManager.GetPlayerTurn().ID);
         }
 
         [Fact]
@@ -124,10 +161,12 @@ namespace tac.Tests
         {
             Game1 game = fixture.StartLevel("Meadow.xml");
             Tree tree = Players(game)[1].Trees[0];
+            Branch branch = GameFixture.Field<Branch>(GameFixture.Field<List<Branch>>(tree, "branchStubs")[0], "branch");
             typeof(Tree).GetField("treeHealth", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(tree, 0);
 
             fixture.Frames(2);
             Assert.Empty(Players(game)[1].Trees);
+            Assert.True(GameFixture.Field<FarseerGames.FarseerPhysics.Collisions.Geom>(branch, "branchGeom").IsDisposed);
             WinnerPopUp winner = fixture.Screens.GetScreens().OfType<WinnerPopUp>().First();
             Assert.Equal(0, game.turnManager.WinningPlayer.ID);
 

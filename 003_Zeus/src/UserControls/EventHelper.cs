@@ -10,7 +10,9 @@ namespace Zeus.UserControls
     /// </summary>
     public static class EventHelper
     {
-        public static readonly RoutedEvent ClickEvent = EventManager.RegisterRoutedEvent(
+        // Telerik's RoutedEvent, which its EventManager registers and its AddHandler takes;
+        // System.Windows holds a RoutedEvent of its own.
+        public static readonly Telerik.Windows.RoutedEvent ClickEvent = EventManager.RegisterRoutedEvent(
             "Click", RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(EventHelper));
 
         public static readonly DependencyProperty RaisesCloseProperty = DependencyProperty.RegisterAttached(

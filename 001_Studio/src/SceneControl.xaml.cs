@@ -9,18 +9,13 @@ using Balder.Core;
 using Balder.Core.Math;
 using Balder.Core.Display;
 using Balder.Core.Imaging;
-using Balder.Core.Runtime;
 using Balder.Core.Execution;
 using Balder.Core.Input;
 using Balder.Core.Objects.Geometries;
-using Balder.Core.Objects.Geometries.Primitives;
-using Balder.Core.Objects.Lights;
-using Balder.Core.Objects.Materials;
 using Balder.Core.Assets;
 using BC = Balder.Core;
 using System.Windows.Browser;
 using Balder.Core.Objects.Flat;
-using Balder.Core.Serializers;
 
 
 namespace Studio 
@@ -46,7 +41,7 @@ namespace Studio
             // Every click loads and adds a new mesh, so the scene gains one car per click and
             // _audi keeps only the latest one.
             this._audi = SceneClass.ContentManager.Load<Mesh>("audi.ASE");
-            _audi.Position = pos;
+            _audi.Position = new Balder.Core.Math.Coordinate(pos.X, pos.Y, pos.Z);
             SceneClass.Scene.AddNode(_audi);
             // Three steps of 0.3 move the spot 0.9 along X, so after two clicks pos.X is 1.8.
             pos.X = pos.X + 0.3;

@@ -99,6 +99,7 @@ namespace tac.Tests
             DragAndRelease(game, tree);
             Assert.Equal(22, tree.Energy);
             UntilTheShotIsGone(game);
+            // The game takes input, and ends the turn, a second after the shot is gone.
             fixture.Frames(70);
             Assert.Equal(1, game.turnManager.GetPlayerTurn().ID);
         }

@@ -31,10 +31,10 @@ namespace Studio
         {
             InitializeComponent();
 
-            this.MouseLeftButtonDown += new MouseButtonEventHandler(SceneControl_MouseLeftButtonDown);
+            this.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(SceneControl_MouseLeftButtonDown);
         }
 
-        void SceneControl_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        void SceneControl_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
            
             Point p = e.GetPosition(SceneClass);

@@ -16,7 +16,7 @@ namespace Zeus.UserControls
             "Click", RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(EventHelper));
 
         public static readonly DependencyProperty RaisesCloseProperty = DependencyProperty.RegisterAttached(
-            "RaisesClose", typeof(bool), typeof(EventHelper), new PropertyMetadata(false, OnRaisesCloseChanged));
+            "RaisesClose", typeof(bool), typeof(EventHelper), new System.Windows.PropertyMetadata(false, OnRaisesCloseChanged));
 
         public static bool GetRaisesClose(DependencyObject button)
         {

@@ -156,12 +156,15 @@ namespace tac
             {
                 if (turnsBroken >= 2)
                 {
+                    // The broken branch, with its geom and weld, leaves the simulation first.
+                    branch.Dispose();
                     branch = new Branch(game, this, branchBody, branchBody.Position, branchBody.Rotation - (float)Math.PI/2,
                                         fullBranchLength, false, playerID);
                     broken = false;
                     turnsBroken = 0;
                 }
-                turnsBroken++;
+                else
+                    turnsBroken++;
             }
         }
 

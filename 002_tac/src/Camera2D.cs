@@ -117,9 +117,9 @@ namespace tac
                 vertScroll = 500;
             }
 
-            if (ZoomOut)
+            if (ZoomOut || gameOver)
             {
-                targetZoom = 0.34f;
+                targetZoom = origZoom;
                 targetPosition = origPosition;
             }
             else

@@ -301,7 +301,7 @@ namespace tac
                 if (treeClicked != null)
                 {
                     
-                    if ((treeClicked.Owner == turnManager.GetPlayerTurn()) && (activeFruit == null) && !camera.ZoomOut && treeClicked.CanFireFruit())
+                    if ((treeClicked.Owner == turnManager.GetPlayerTurn()) && (activeFruit == null) && !camera.ZoomOut && (isASeed ? treeClicked.CanFireSeed() : treeClicked.CanFireFruit()))
                     {
                         // The cup is held static at the mouse during the pull so physics does not
                         // drag it back.
@@ -541,11 +541,12 @@ namespace tac
                     if (player[i].TreeHealth <= 0)
                     {
                         player[i].DisposeTree();
-                        // FocusTree is moved down when a tree at or before it is removed, and
-                        // clamped at 0, so it keeps pointing at the same tree or a valid one.
+                        // FocusTree is moved down when a tree of the player on turn at or before
+                        // it is removed, and clamped at 0, so it keeps pointing at the same tree
+                        // or a valid one.
                         player[i] = null;
                         player.RemoveAt(i);
-                        if( i <= turnManager.FocusTree)
+                        if (player == turnManager.GetPlayerTurn().Trees && i <= turnManager.FocusTree)
                             turnManager.FocusTree--;
                         if (turnManager.FocusTree < 0)
                             turnManager.FocusTree = 0;

@@ -331,9 +331,9 @@ namespace tac
                     // so their corner lines up with the box edge.
                     spriteBatch.Draw(cornerBracket, new Vector2(bounding_box.X + bounding_box.Width - cornerBracket.Width, bounding_box.Y), null, Color.White, 0.0f, Vector2.Zero, 1.0f, SpriteEffects.FlipHorizontally, 0.0f);
 
-                    spriteBatch.Draw(cornerBracket, new Vector2(bounding_box.X, bounding_box.Y + bounding_box.Height + cornerBracket.Height), null, Color.White, 0.0f, Vector2.Zero, 1.0f, SpriteEffects.FlipVertically, 0.0f);
+                    spriteBatch.Draw(cornerBracket, new Vector2(bounding_box.X, bounding_box.Y + bounding_box.Height - cornerBracket.Height), null, Color.White, 0.0f, Vector2.Zero, 1.0f, SpriteEffects.FlipVertically, 0.0f);
 
-                    spriteBatch.Draw(cornerBracket, new Vector2(bounding_box.X + bounding_box.Width - cornerBracket.Width, bounding_box.Y + bounding_box.Height + cornerBracket.Height), null, Color.White, 0.0f, Vector2.Zero, 1.0f, SpriteEffects.FlipVertically | SpriteEffects.FlipHorizontally, 0.0f);
+                    spriteBatch.Draw(cornerBracket, new Vector2(bounding_box.X + bounding_box.Width - cornerBracket.Width, bounding_box.Y + bounding_box.Height - cornerBracket.Height), null, Color.White, 0.0f, Vector2.Zero, 1.0f, SpriteEffects.FlipVertically | SpriteEffects.FlipHorizontally, 0.0f);
 
                 } // end try
                 catch (Exception)
@@ -391,8 +391,8 @@ namespace tac
                 spriteBatch.DrawString(scoreFont, "Wind: " + Convert.ToString(Math.Abs(turnManager.Wind.X)), new Vector2((position.X + 578/ zoom), (position.Y + 606 / zoom)), Color.Black, 0.0f, new Vector2(0.0f, 0.0f), 1.0f / zoom, SpriteEffects.None, 0.0f);
                 spriteBatch.DrawString(scoreFont, "Wind: " + Convert.ToString(Math.Abs(turnManager.Wind.X)), new Vector2((position.X + 576 / zoom), (position.Y + 605 / zoom)), new Color(134, 175, 224), 0.0f, new Vector2(0.0f, 0.0f), 1.0f / zoom, SpriteEffects.None, 0.0f);
 
-                // ID 1 uses p1Color and any other ID uses p2Color.
-                if (player.ID == 1)
+                // ID 0 (Player 1) uses p1Color and any other ID uses p2Color.
+                if (player.ID == 0)
                 {
                     currentColor = p1Color;
                 }
@@ -411,7 +411,7 @@ namespace tac
 
             // Repeated outside the game-over block because the announcement colour is built every
             // frame.
-            if (player.ID == 1)
+            if (player.ID == 0)
             {
                 currentColor = p1Color;
             }

@@ -178,6 +178,7 @@ namespace tac
                 }
                 #endregion
             }
+            reader.Close();
         }
 
         /// <summary>

@@ -62,6 +62,7 @@ namespace tac
         public override void Update(GameTime gameTime)
         {
             input.Update();
+            SoundEngine.Instance.Update();
 
             // A copy, since screens add and remove screens while they update.
             screensToUpdate.Clear();

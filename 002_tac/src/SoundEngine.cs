@@ -19,8 +19,8 @@ namespace tac
         WaveBank waveBank;
         SoundBank soundBank;
         /// <summary>
-        /// Every cue started through Music is kept here and never removed. ControlMusic and
-        /// ToggleSound act on all of them.
+        /// Every cue started through Music is kept here until it has stopped and the next Music
+        /// call lets it go. ControlMusic and ToggleSound act on all of them.
         /// </summary>
         List<Cue> music;
         bool mute;
@@ -48,6 +48,14 @@ namespace tac
         public static SoundEngine Instance
         {
             get { return instance; }
+        }
+
+        /// <summary>
+        /// Runs once a frame, so the audio engine sees cues finish, stop, pause and resume.
+        /// </summary>
+        public void Update()
+        {
+            audioEngine.Update();
         }
 
         public void PlayClip(string clip)
@@ -90,6 +98,11 @@ namespace tac
 
         public void Music(string clip)
         {
+            foreach (Cue stopped in music.FindAll(cue => cue.IsStopped))
+            {
+                stopped.Dispose();
+                music.Remove(stopped);
+            }
             music.Add(soundBank.GetCue(clip));
             int last = music.Count() - 1;
             

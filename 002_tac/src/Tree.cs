@@ -618,7 +618,7 @@ namespace tac
                         CreateTree();
 
                         this.CreateBranch(this.rootLocation + normal * 114, trunkBody.Rotation - (float)Math.PI / 2, 35);
-                        this.CreateBranch(this.rootLocation + normal * 114, trunkBody.Rotation + (float)Math.PI / 2, 40);
+                        this.CreateBranch(this.rootLocation + normal * 114, trunkBody.Rotation + (float)Math.PI / 2, 35);
 
                         treeHealth += 25;
                         tierHealth = 100;
@@ -944,6 +944,9 @@ namespace tac
 
             game.Graphics.GraphicsDevice.SetRenderTarget(null);
 
+            // Every tree makes a new one, so the one it replaces is released.
+            if (pixel != null)
+                pixel.Dispose();
             pixel = renderTarget;
         }
         

@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
 using Xunit;
 
 namespace tac.Tests
@@ -38,6 +40,20 @@ namespace tac.Tests
 
             music.OnSelectEntry(PlayerIndex.One);
             Assert.Equal(muted, SoundEngine.Instance.Mute);
+        }
+
+        [Fact]
+        public void FinishedMenuSoundsLeaveTheAudioEngine()
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                SoundEngine.Instance.PlayClip("scroll");
+                fixture.Frames(1);
+            }
+            fixture.Frames(30);
+
+            AudioEngine engine = GameFixture.Field<AudioEngine>(SoundEngine.Instance, "audioEngine");
+            Assert.DoesNotContain(GameFixture.Field<List<Cue>>(engine, "ActiveCues"), cue => cue.Name == "scroll");
         }
 
         [Fact]

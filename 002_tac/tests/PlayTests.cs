@@ -49,6 +49,7 @@ namespace tac.Tests
             Assert.Equal(new Vector2(500, 1025), Players(game)[0].Trees[0].TrunkBody.Position);
             Assert.Equal(0, game.turnManager.GetPlayerTurn().ID);
             Assert.Equal(30, game.turnManager.GetFocusTree().Energy);
+            game.turnManager.GetFocusTree().ResetDynamics();
         }
 
         /// <summary>
@@ -105,6 +106,23 @@ namespace tac.Tests
         }
 
         [Fact]
+        public void InSeedModeATreeWithEnergyForFruitOnlyHoldsNoSeedAndFruitStillFires()
+        {
+            Game1 game = fixture.StartLevel("Meadow.xml");
+            Tree tree = game.turnManager.GetFocusTree();
+            fixture.Frames(120);
+            game.IsASeed = true;
+            tree.Energy = 10;
+
+            DragAndRelease(game, tree);
+            Assert.Empty(GameFixture.Field<List<Fruit>>(game, "fruit"));
+
+            game.HandleButtonEvents("Fruit");
+            DragAndRelease(game, tree);
+            Assert.Equal(6, tree.Energy);
+        }
+
+        [Fact]
         public void FruitDamagesTheTreeItHitsBySpeedOver50()
         {
             Game1 game = fixture.StartLevel("Meadow.xml");
@@ -155,6 +173,7 @@ namespace tac.Tests
             Assert.True(stub.IsBroken);
             tree.Grow();
             Assert.False(stub.IsBroken);
+            Assert.True(GameFixture.Field<FarseerGames.FarseerPhysics.Collisions.Geom>(branch, "branchGeom").IsDisposed, "the broken branch left the simulation");
         }
 
         [Fact]
@@ -170,6 +189,12 @@ namespace tac.Tests
             Assert.True(GameFixture.Field<FarseerGames.FarseerPhysics.Collisions.Geom>(branch, "branchGeom").IsDisposed);
             WinnerPopUp winner = fixture.Screens.GetScreens().OfType<WinnerPopUp>().First();
             Assert.Equal(0, game.turnManager.WinningPlayer.ID);
+
+            // The camera goes back to its first zoom, 0.34, while the game is over.
+            Camera2D camera = GameFixture.Field<Camera2D>(game, "camera");
+            for (int i = 0; i < 200; i++)
+                camera.Update(new MouseState(), new MouseState(), true);
+            Assert.Equal(0.34, camera.Zoom, 3);
 
             GameFixture.Field<List<MenuItem>>(winner, "menuEntries")[0].OnSelectEntry(PlayerIndex.One);
             fixture.Frames(90);

@@ -32,7 +32,9 @@ namespace Zeus
         private void GetCodes()
         {
             // Only Class documents are sent. Names and code are added together, so index i in
-            // ListFilesName matches index i in Codes.
+            // ListFilesName matches index i in Codes. Each compile starts from empty lists.
+            ListFilesName.Clear();
+            Codes.Clear();
             for (int i = 0; i < Project.ProjectDocuments.Count; i++)
             {
                 if (Project.ProjectDocuments[i].DocType == ProjectItem_Types.Class)
@@ -56,9 +58,15 @@ namespace Zeus
 
         void comp_GetErrorsCompleted(object sender, CompilationService.GetErrorsCompletedEventArgs e)
         {
-            // Errors are appended to the list this instance holds, and that same list object is
+            // A failed or unreachable service call carries its error instead of a result.
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+                return;
+            }
+            // Each completed compile replaces the errors of the one before, and the new list is
             // passed to subscribers.
-            errors.AddRange(e.Result.ToList());
+            errors = e.Result.ToList();
             // Shows only the error count, such as "3", before the list is published.
             MessageBox.Show(errors.Count.ToString());
             App.EventAggegator.GetEvent<Classes.Events.FillErrorList>().Publish(errors);

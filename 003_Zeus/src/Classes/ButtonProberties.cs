@@ -26,9 +26,9 @@ namespace Zeus.Classes
            IsolatedStorageFile Rstore = IsolatedStorageFile.GetUserStoreForApplication();
 
 
-           // OpenOrCreate keeps the existing file and starts at position 0, so each call writes
-           // over codegen.txt from its beginning rather than appending.
-           IsolatedStorageFileStream Rfile = new IsolatedStorageFileStream("codegen.txt", FileMode.OpenOrCreate, FileAccess.ReadWrite, Rstore);
+           // Create empties an existing codegen.txt, so each call leaves only its own line and
+           // nothing of a longer earlier one.
+           IsolatedStorageFileStream Rfile = new IsolatedStorageFileStream("codegen.txt", FileMode.Create, FileAccess.ReadWrite, Rstore);
 
 
            sw = new StreamWriter(Rfile);
@@ -39,7 +39,7 @@ namespace Zeus.Classes
 
 
            Rfile.Close();
-       
+           Rstore.Dispose();
        }
 
         public void Content(Button B , TextBox TB)

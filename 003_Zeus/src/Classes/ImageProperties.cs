@@ -25,11 +25,12 @@ namespace Zeus.Classes
         /// <param name="TB">TextBox the user enters in it his choice</param>
         public void Opacity(Image I, TextBox TB)
         {
-            // The accepted range is 0 to 100, unlike the 0 to 1 check for buttons. An empty or
-            // non-numeric box makes double.Parse throw.
+            // The box takes a percentage, 0 to 100, unlike the 0 to 1 check for buttons, so 50
+            // makes the image half transparent. An empty or non-numeric box makes double.Parse
+            // throw.
             double opacity = double.Parse(TB.Text);
             if (opacity >= 0 && opacity <= 100)
-                I.Opacity = opacity;
+                I.Opacity = opacity / 100;
         }
 
         /// <summary>

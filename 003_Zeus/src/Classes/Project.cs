@@ -164,6 +164,7 @@ namespace Zeus.Classes
                         if (doc.DocType == ProjectDocuments[i].DocType)
                         {
                             ProjectDocuments.RemoveAt(i);
+                            ProjectSave = false;
                         }
                         else
                             i = i + 1;
@@ -325,7 +326,7 @@ namespace Zeus.Classes
             }
             catch (System.IO.IsolatedStorage.IsolatedStorageException e)//isolated storage                
             {
-                String exception = e.Message;
+                MessageBox.Show(e.Message);
             }
         }
         /// <summary>
@@ -420,8 +421,8 @@ namespace Zeus.Classes
                 App.EventAggegator.GetEvent<UpDateSolution>().Publish(null);
 
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            { MessageBox.Show(ex.Message); }
         }
         private static void AddClassMyGame()
         {
@@ -457,8 +458,8 @@ namespace Zeus.Classes
                 App.EventAggegator.GetEvent<UpDateSolution>().Publish(null);
 
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            { MessageBox.Show(ex.Message); }
         }
         public static void CloseSolution() //close solution (remove project from solution explorer)
         {
@@ -517,8 +518,8 @@ namespace Zeus.Classes
                 App.EventAggegator.GetEvent<UpDateSolution>().Publish(null);
 
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            { MessageBox.Show(ex.Message); }
            
         }
         public static void AddText()
@@ -526,8 +527,10 @@ namespace Zeus.Classes
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
             openFileDialog1.Filter = "Text Files (*.txt;*.TXT)|*.txt;*.TXT| All Files (*.*)|*.*";
             // In Silverlight, ShowDialog must be called from a user-initiated event.
-            // OpenFileDialog.File is read below for the name, length and content.
-            openFileDialog1.ShowDialog();
+            // OpenFileDialog.File is read below for the name, length and content, so a cancelled
+            // dialog adds nothing.
+            if (openFileDialog1.ShowDialog() != true)
+                return;
             IsolatedChildWindow message = new IsolatedChildWindow();
 
             IsolatedStorageFile userStorage = IsolatedStorageFile.GetUserStoreForApplication();
@@ -548,6 +551,11 @@ namespace Zeus.Classes
                         message.Show();
                         ((IsolatedChildWindow)message).ButtonYes.Click += new RoutedEventHandler(ClickOk);
                         ((IsolatedChildWindow)message).ButtonNo.Click += new RoutedEventHandler(ButtonNo_Click);
+                        // The dialog does not wait, so nothing is written until the user has
+                        // raised the quota and adds the file again.
+                        stream.Close();
+                        fileStream.Close();
+                        return;
                     }
                 }
                 // The buffer matches the whole file, so the first Read usually returns all of it
@@ -567,6 +575,7 @@ namespace Zeus.Classes
             }
             fileStream.Flush();
             fileStream.Close();
+            stream.Close();
             // DocType comes from the constructor argument, so it is not set again here.
             TextDocument newDoc = new TextDocument(ProjectItem_Types.Text);
             newDoc.FileName = openFileDialog1.File.Name;
@@ -582,7 +591,8 @@ namespace Zeus.Classes
             // Each filter entry is a description/pattern pair separated by "|", with patterns
             // separated by ";".
             openFileDialog1.Filter = "JPEG Files (*.jpg;*.jpeg;*.GIF;*.PNG;*.BMP;*.CLP)|*.jpg;*.jpeg;*.GIF;*.PNG;*.BMP;*.CLP | All Files (*.*)|*.*";
-            openFileDialog1.ShowDialog();
+            if (openFileDialog1.ShowDialog() != true)
+                return;
             IsolatedChildWindow message = new IsolatedChildWindow();
 
             IsolatedStorageFile userStorage = IsolatedStorageFile.GetUserStoreForApplication();
@@ -601,6 +611,9 @@ namespace Zeus.Classes
                         message.Show();
                         ((IsolatedChildWindow)message).ButtonYes.Click += new RoutedEventHandler(ClickOk);
                         ((IsolatedChildWindow)message).ButtonNo.Click += new RoutedEventHandler(ButtonNo_Click);
+                        stream.Close();
+                        fileStream.Close();
+                        return;
                     }
                 }
                 byte[] data = new byte[openFileDialog1.File.Length];
@@ -618,6 +631,7 @@ namespace Zeus.Classes
             }
             fileStream.Flush();
             fileStream.Close();
+            stream.Close();
             ImageDocument newDoc = new ImageDocument();
             newDoc.DocType = ProjectItem_Types.Image;
             newDoc.FileName = openFileDialog1.File.Name;
@@ -635,7 +649,8 @@ namespace Zeus.Classes
                 // Unlike AddText and AddImage, every exception here is caught and shown to the
                 // user.
                 openFileDialog1.Filter = "Audio Files (*.wav;*.LBCM;*.MP3;*.AAC)|*.wav;*.LBCM;*.MP3;*.AAC| All Files (*.*)|*.*";
-                openFileDialog1.ShowDialog();
+                if (openFileDialog1.ShowDialog() != true)
+                    return;
                 IsolatedChildWindow message = new IsolatedChildWindow();
 
                 IsolatedStorageFile userStorage = IsolatedStorageFile.GetUserStoreForApplication();
@@ -653,6 +668,9 @@ namespace Zeus.Classes
                             message.Show();
                             ((IsolatedChildWindow)message).ButtonYes.Click += new RoutedEventHandler(ClickOk);
                             ((IsolatedChildWindow)message).ButtonNo.Click += new RoutedEventHandler(ButtonNo_Click);
+                            stream.Close();
+                            fileStream.Close();
+                            return;
                         }
                     }
                     byte[] data = new byte[openFileDialog1.File.Length];
@@ -672,6 +690,7 @@ namespace Zeus.Classes
                 }
                 fileStream.Flush();
                 fileStream.Close();
+                stream.Close();
                 SoundDocument newDoc = new SoundDocument();
                 newDoc.DocType = ProjectItem_Types.Sound;
                 newDoc.FileName = openFileDialog1.File.Name;
@@ -690,11 +709,12 @@ namespace Zeus.Classes
             {
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
             openFileDialog1.Filter = "Video File(*.avi;*.wmv;*.wmva;*.RGBA;*.WVC1;*.H264)| *.avi;*.wmv;*.wmva;*.RGBA;*.WVC1;*.H264 | All Files (*.*)|*.*";
-            openFileDialog1.ShowDialog();
+            if (openFileDialog1.ShowDialog() != true)
+                return;
             IsolatedChildWindow message = new IsolatedChildWindow();
             IsolatedStorageFile userStorage = IsolatedStorageFile.GetUserStoreForApplication();
-            // OpenOrCreate writes over an existing file with the same name from its start.
-            IsolatedStorageFileStream fileStream = new IsolatedStorageFileStream("./" + ProjectName + "/Videos/" + openFileDialog1.File.Name, FileMode.OpenOrCreate, userStorage);
+            // An existing file with the same name in Videos is overwritten.
+            IsolatedStorageFileStream fileStream = new IsolatedStorageFileStream("./" + ProjectName + "/Videos/" + openFileDialog1.File.Name, FileMode.Create, userStorage);
             Stream stream = openFileDialog1.File.OpenRead();
 
             while (true)
@@ -709,6 +729,9 @@ namespace Zeus.Classes
                         message.Show();
                         ((IsolatedChildWindow)message).ButtonYes.Click += new RoutedEventHandler(ClickOk);
                         ((IsolatedChildWindow)message).ButtonNo.Click += new RoutedEventHandler(ButtonNo_Click);
+                        stream.Close();
+                        fileStream.Close();
+                        return;
                     }
                 }
                 // Sized from the open stream rather than File.Length. Both give the length of the
@@ -727,6 +750,7 @@ namespace Zeus.Classes
             }
             fileStream.Flush();
             fileStream.Close();
+            stream.Close();
             
                 videoDocument newDoc = new videoDocument();
                 newDoc.DocType = ProjectItem_Types.Video;

@@ -43,7 +43,7 @@ namespace Zeus.Classes.Engines.Scripting_Engine
         private void Open_Click(object sender, RoutedEventArgs e)
         {
             // An empty name loads a file picked from disk. Any other text, even spaces, is treated
-            // as an isolated-storage name, and FileMode.Open throws if no such file exists there.
+            // as an isolated-storage name, and a name with no file there is reported.
             if (TxtFileName.Text == string.Empty)
             {
                 var objDialog = new OpenFileDialog();
@@ -77,6 +77,11 @@ namespace Zeus.Classes.Engines.Scripting_Engine
                 string strFileName = TxtFileName.Text;
                 using (var objStore = IsolatedStorageFile.GetUserStoreForApplication())
                 {
+                    if (!objStore.FileExists(strFileName))
+                    {
+                        MessageBox.Show("There is no file named " + strFileName + ".");
+                        return;
+                    }
                     using (var isoStream = new IsolatedStorageFileStream(strFileName,
                         FileMode.Open, objStore))
                     {
@@ -132,10 +137,11 @@ namespace Zeus.Classes.Engines.Scripting_Engine
             if (IsDirty == true)
             {
                 // OK saves under the current name and Cancel skips saving; the window is closed
-                // either way.
+                // either way, unless OK finds no name to save under.
                 if (MessageBox.Show("do u want 2 save", "save", MessageBoxButton.OKCancel) == MessageBoxResult.OK)
                 {
-                    SaveFile(TxtFileName.Text, TxtFileData.Text);
+                    if (!SaveFile(TxtFileName.Text, TxtFileData.Text))
+                        return;
                 }
                 HtmlPage.Window.Eval("window.close()");
             }
@@ -155,9 +161,18 @@ namespace Zeus.Classes.Engines.Scripting_Engine
             SaveFile(TxtFileName.Text, TxtFileData.Text);
         }
 
-        private void SaveFile(string FileName, string FileData)
+        /// <summary>
+        /// A script picked from disk has no name yet, so it is saved only once one is typed.
+        /// </summary>
+        private bool SaveFile(string FileName, string FileData)
         {
+            if (FileName == string.Empty)
+            {
+                MessageBox.Show("Type a name for the script, then save it.");
+                return false;
+            }
             SetData(FileData, FileName);
+            return true;
         }
 
         private void TxtFileData_TextChanged(object sender, TextChangedEventArgs e)

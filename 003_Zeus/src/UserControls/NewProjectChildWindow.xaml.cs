@@ -32,6 +32,11 @@ namespace Zeus.UserControls
         {
             // SelectedItem is an XElement, so ToString passes its XML markup, not just the
             // displayed Value.
+            if (_LB.SelectedItem == null)
+            {
+                MessageBox.Show("Choose a project type.");
+                return;
+            }
             Project.NewProject(_TbProjectName.Text, _LB.SelectedItem.ToString());
            this.DialogResult = true;
             

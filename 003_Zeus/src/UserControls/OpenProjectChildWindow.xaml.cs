@@ -22,6 +22,7 @@ namespace Zeus.UserControls
             {
                 ListProject.Items.Add(directories[i]);
             }         
+            store.Dispose();
 
             
         }
@@ -33,6 +34,11 @@ namespace Zeus.UserControls
 
             // The selected directory name is used as the project name, and DialogResult is set
             // only after OpenProject returns.
+            if (ListProject.SelectedItem == null)
+            {
+                MessageBox.Show("Choose a project to open.");
+                return;
+            }
             Project.OpenProject(ListProject.SelectedItem.ToString());
             
             this.DialogResult = true;

@@ -23,8 +23,15 @@ namespace Zeus.Classes.Engines.Image_Engine
             // The file is looked up by the document's FilePath in this application's isolated
             // storage; FileMode.Open requires it to exist there already.
             System.IO.IsolatedStorage.IsolatedStorageFileStream myStream = myStore.OpenFile(imageDoc.FilePath, System.IO.FileMode.Open);
-            image.SetSource(myStream);
-            myStream.Close();
+            // The stream is closed even when the stored file is no picture SetSource can read.
+            try
+            {
+                image.SetSource(myStream);
+            }
+            finally
+            {
+                myStream.Close();
+            }
             // The control shows the picture only once it has been loaded from the store.
             Imagecontrol.Source = image;
         }

@@ -26,14 +26,14 @@ namespace Studio
         /// Each call replaces World with this rotation alone, dropping any translation or scale set
         /// before it.
         /// </summary>
-        public void CreateRotation(float Angel, Axis axis)
+        public void CreateRotation(float angle, Axis axis)
         {
             if (axis == Axis.X)
-                World = BM.Matrix.CreateRotationX(Angel);
+                World = BM.Matrix.CreateRotationX(angle);
             if (axis == Axis.Y)
-                World = BM.Matrix.CreateRotationY(Angel);
+                World = BM.Matrix.CreateRotationY(angle);
             if (axis == Axis.Z)
-                World = BM.Matrix.CreateRotationZ(Angel);
+                World = BM.Matrix.CreateRotationZ(angle);
         }
 
         /// <summary>

@@ -58,9 +58,9 @@ namespace tac
             playerID = player1;
 
             // Max branch length is 50
-            if (length <= 0 || length > 50)
+            if (length <= 0 || length > Constants.BRANCH_MAX_LENGTH)
             {
-                length = 50;
+                length = Constants.BRANCH_MAX_LENGTH;
             }
             // This is kept before the stub shortening so the child branch and any regrowth get the
             // full length.
@@ -68,7 +68,7 @@ namespace tac
             // Length of stubs is 5
             if (stub)
             {
-                length = 5;
+                length = Constants.BRANCH_STUB_LENGTH;
             }
 
             // center of the branch so that it rotates properly
@@ -79,14 +79,14 @@ namespace tac
             Vector2 center = weldPoint + (length/2) * new Vector2((float)Math.Cos(theta-Math.PI/2), (float)Math.Sin(theta-Math.PI/2));
 
             // body is a rectangle with width = length
-            branchBody = BodyFactory.Instance.CreateRectangleBody(game.PhysicsSim, length, 15, 0.1f);
+            branchBody = BodyFactory.Instance.CreateRectangleBody(game.PhysicsSim, length, Constants.BRANCH_THICKNESS, Constants.BRANCH_MASS);
             branchBody.Position = center;
             // The quarter turn lines the rectangle's long side, its width, up with the growth
             // direction.
             branchBody.Rotation = angle + (float)Math.PI/2;
 
             // Placeholder because sprite is red rectangle
-            branchBrush = new RectangleBrush(length, 15, Color.Red, Color.Red);
+            branchBrush = new RectangleBrush(length, Constants.BRANCH_THICKNESS, Color.Red, Color.Red);
             branchBrush.Load(game.Graphics.GraphicsDevice);
 
             // Create the stubs
@@ -102,17 +102,17 @@ namespace tac
             }
 
             // Geom used to determine collisions with other objects
-            branchGeom = GeomFactory.Instance.CreateRectangleGeom(game.PhysicsSim, branchBody, length, 15);
+            branchGeom = GeomFactory.Instance.CreateRectangleGeom(game.PhysicsSim, branchBody, length, Constants.BRANCH_THICKNESS);
             branchGeom.FrictionCoefficient = 0.5f;
             branchGeom.CollisionCategories = CollisionCategory.Cat2;
             // This geometry (Cat2) collides only with Cat4 geometry.
             branchGeom.CollidesWith = CollisionCategory.Cat4;
             branchGeom.OnCollision = OnCollision;
-            branchGeom.RestitutionCoefficient = 0.2f;
+            branchGeom.RestitutionCoefficient = Constants.BRANCH_RESTITUTION_COEFFICIENT;
             // Weld joint to attach to parent
             WeldJoint weld = new WeldJoint(branchBody, parent, weldPoint);
             // The weld breaks past a force of 10, which raises OnBreak.
-            weld.Breakpoint = 10.0f;
+            weld.Breakpoint = Constants.BRANCH_BREAK_STRENGTH;
             weld.Broke += OnBreak;
             game.PhysicsSim.Add(weld);
         }
@@ -189,7 +189,7 @@ namespace tac
             // body's centre.
             if (stub)
             {
-                crop = new Rectangle(0, 0, 5, sprite.Height);
+                crop = new Rectangle(0, 0, Constants.BRANCH_STUB_LENGTH, sprite.Height);
                 spriteBatch.Draw(sprite, branchBody.Position, crop, Color.White,
                      branchBody.Rotation,
                      new Vector2(crop.Width / 2, crop.Height / 2),

@@ -13,9 +13,9 @@ namespace tac
         private Vector2 position = new Vector2(768f, -550f);
         private Vector2 origPosition = new Vector2(768f, -550f);
         private Vector2 targetPosition = new Vector2(768f, -550f);
-        private float zoom = 0.34f;
-        private float origZoom = 0.34f;
-        private float targetZoom = 0.34f;
+        private float zoom = Constants.MIN_ZOOM;
+        private float origZoom = Constants.MIN_ZOOM;
+        private float targetZoom = Constants.MIN_ZOOM;
 
         private const float transitionSpeed = 0.01f;
         private float transition;
@@ -31,7 +31,7 @@ namespace tac
         private Body trackingBody;
 
         // Size of the viewing volume
-        Vector2 size = new Vector2(1024, 768);
+        Vector2 size = new Vector2(Constants.SCREEN_WIDTH, Constants.SCREEN_HEIGHT);
 
         private Vector2 minPosition = new Vector2(430f, -1000f);
         private Vector2 maxPosition = new Vector2(1800f, 320f);
@@ -124,7 +124,7 @@ namespace tac
             }
             else
             {
-                targetZoom = 0.6f;
+                targetZoom = Constants.MAX_ZOOM;
                 if (trackingBody != null)
                 {
                     // Clamping keeps the view between minPosition and maxPosition however far the
@@ -136,7 +136,7 @@ namespace tac
             {
                 if (trackingBody != null)
                 {
-                    targetZoom = 0.6f;
+                    targetZoom = Constants.MAX_ZOOM;
                     targetPosition = Vector2.Clamp(new Vector2(trackingBody.Position.X - sideScroll, trackingBody.Position.Y - vertScroll), minPosition, maxPosition);
                 }
                 // Starting a zoom-out drops the tracked body and locks in the original view for
@@ -163,9 +163,9 @@ namespace tac
 
             // SmoothStep at 0.15 weights 0.15²·(3−2·0.15) ≈ 0.061, so each update closes about 6%
             // of the remaining gap. A gap of 100 px becomes about 93.9 px.
-            Vector2 tempPostion = Vector2.SmoothStep(position, targetPosition, 0.15f);
+            Vector2 tempPostion = Vector2.SmoothStep(position, targetPosition, Constants.CAMERA_SPEED);
             position = tempPostion;
-            zoom = MathHelper.SmoothStep(zoom, targetZoom, 0.15f);
+            zoom = MathHelper.SmoothStep(zoom, targetZoom, Constants.CAMERA_SPEED);
         }
 
         /// <summary>

@@ -135,12 +135,12 @@ namespace tac
             this.graphics = graphics;
             this.isASeed = type;
             this.game = game;
-            fruit = new CircleBrush(16, new Color(red, green, blue), borderColor);
+            fruit = new CircleBrush(Constants.FRUIT_RADIUS, new Color(red, green, blue), borderColor);
 
             fruit.Load(graphics.GraphicsDevice);
 
             //Create Hooks into the Physics Engine
-            fruitBody = BodyFactory.Instance.CreateCircleBody(physics, 16, 1.1f);
+            fruitBody = BodyFactory.Instance.CreateCircleBody(physics, Constants.FRUIT_RADIUS, Constants.FRUIT_MASS);
 
             // Fire the object from the place we say
             fruitBody.Position = firePoint;
@@ -149,12 +149,12 @@ namespace tac
             fruitBody.IsStatic = true;
             // With no categories, the geom neither hits nor is hit until MakeCollidable assigns
             // some.
-            fruitGeom = GeomFactory.Instance.CreateCircleGeom(physics, fruitBody, 16, 20);
+            fruitGeom = GeomFactory.Instance.CreateCircleGeom(physics, fruitBody, Constants.FRUIT_RADIUS, 20);
             fruitGeom.CollisionCategories = CollisionCategory.None;
             fruitGeom.CollidesWith = CollisionCategory.None;
 
             // The restitution is basically the bounce coefficient, lower makes it not bounce at all.
-            fruitGeom.RestitutionCoefficient = 0.25f;
+            fruitGeom.RestitutionCoefficient = Constants.FRUIT_BOUNCE_COEFF;
 
             // Set the owner pointer and sprite to the right type
             fruitOwner = owner;
@@ -189,7 +189,7 @@ namespace tac
         {
             // If we get hit too much, it getst squashed and needs it's
             // restituion regenerated.
-            if (FruitHitCount > 50)
+            if (FruitHitCount > Constants.FRUIT_MAX_HIT_COUNT)
             {
                 // After the 51st hit, the fruit stops fading, counting and sprouting, but it still
                 // returns true, so the contact is still resolved.
@@ -206,7 +206,7 @@ namespace tac
 
             // Make it less bouncy each time it hits.
             fruitHitCount++;
-            fruitGeom.RestitutionCoefficient -= 0;
+            fruitGeom.RestitutionCoefficient -= Constants.FRUIT_BOUNCE_REDUCT;
             if (fruitGeom.RestitutionCoefficient < 0)
             {
                 fruitGeom.RestitutionCoefficient = 0;
@@ -222,7 +222,7 @@ namespace tac
 
             // This runs exactly once, on the hit that takes the count from 50 to 51, because every
             // later call returns early.
-            if (fruitHitCount > 50)
+            if (fruitHitCount > Constants.FRUIT_MAX_HIT_COUNT)
             {
                 normal.Normalize();
                 Vector2 up = new Vector2(0, -1);
@@ -256,7 +256,7 @@ namespace tac
                     // The tree receives the summed normal, which is unit length only if the squash
                     // step already ran.
                     fruitOwner.Trees.Add(new Tree(game, g1.Body.Position, normal, 
-                        fruitOwner, Tree.TierTypes.SPROUT, 0, 10, 0));
+                        fruitOwner, Tree.TierTypes.SPROUT, 0, Constants.TREE_SPROUT_INITIAL_HEALTH, 0));
                         // Forcing the count past 50 and clearing the categories makes a sprouted
                         // seed ignore all later collisions.
                         fruitHitCount = 51;

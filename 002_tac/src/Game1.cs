@@ -85,7 +85,7 @@ namespace tac
 
 
             // Gravity points down the screen because Y grows downward in screen space.
-            PhysicsSim = new PhysicsSimulator(new Vector2(0, 880f));
+            PhysicsSim = new PhysicsSimulator(new Vector2(0, Constants.GRAVITY));
             view = new DemoBaseXNA.PhysicsSimulatorView(PhysicsSim);
             view.LoadContent(Graphics.GraphicsDevice, Content);
 
@@ -144,13 +144,13 @@ namespace tac
                         // instead.
                         if (fruit[i].FruitBody.Position.X < 0 || fruit[i].FruitBody.Position.X > LEVEL_WIDTH
                                 || fruit[i].FruitBody.Position.Y < -1200 || fruit[i].FruitBody.Position.Y > LEVEL_HEIGHT
-                                || (fruit[i].FruitHitCount > 50 && fruit[i].IsASeed))
+                                || (fruit[i].FruitHitCount > Constants.FRUIT_MAX_HIT_COUNT && fruit[i].IsASeed))
                         {
                             DisposeFruit(i);
                         }
                         else
                         {
-                            if (((fruit[i] != null) && (fruit[i].FruitHitCount > 50)) || fruit[i].FruitHitCount > 50)
+                            if (((fruit[i] != null) && (fruit[i].FruitHitCount > Constants.FRUIT_MAX_HIT_COUNT)) || fruit[i].FruitHitCount > Constants.FRUIT_MAX_HIT_COUNT)
                             {   
                                 // Only one squashed fruit is tracked at a time; others past the
                                 // hit limit wait until disposeFruitIndex returns to -1.
@@ -358,7 +358,7 @@ namespace tac
                             // Force grows with pull distance; a 50 pixel pull gives a force of
                             // 50000 toward the release point.
                             Vector2 direction = treeClicked.ReleasePoint - activeFruitBody.Position;
-                            direction = Vector2.Multiply(direction, 1000);
+                            direction = Vector2.Multiply(direction, Constants.ELASTIC_LAUNCH_FORCE);
                             activeFruitBody.ApplyForce(direction);
                             // The spin is a random value from about -0.5 to 799.5.
                             activeFruitBody.ApplyAngularImpulse((800 * (float)random.NextDouble()) - .5f);
@@ -648,11 +648,11 @@ namespace tac
 
                 // Arrows sit at 0, half and full of 60 times the pull share along the direction,
                 // e.g. at 0.5 they are 0, 15 and 30 pixels out.
-                spriteBatch.Draw(arrowTexture, focusTree.ReleasePoint + (Fruit_To_Pull_Point * 60 * (percentage / 2)), null, color, 
+                spriteBatch.Draw(arrowTexture, focusTree.ReleasePoint + (Fruit_To_Pull_Point * Constants.ARROW_SPREAD * (percentage / 2)), null, color, 
                     angle, new Vector2(arrowTexture.Width / 2, arrowTexture.Height / 2), 
                         1, SpriteEffects.None, 0);
 
-                spriteBatch.Draw(arrowTexture, focusTree.ReleasePoint + (Fruit_To_Pull_Point * 60 * percentage), null, color, 
+                spriteBatch.Draw(arrowTexture, focusTree.ReleasePoint + (Fruit_To_Pull_Point * Constants.ARROW_SPREAD * percentage), null, color, 
                     angle, new Vector2(arrowTexture.Width / 2, arrowTexture.Height / 2), 1, 
                         SpriteEffects.None, 0);
             }

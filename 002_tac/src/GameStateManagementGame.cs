@@ -27,9 +27,9 @@ namespace tac
             graphics = new GraphicsDeviceManager(this);
 
             // Set Resolution of screen
-            graphics.PreferredBackBufferWidth = 1024;
-            graphics.PreferredBackBufferHeight = 768;
-            graphics.IsFullScreen = true;
+            graphics.PreferredBackBufferWidth = Constants.SCREEN_WIDTH;
+            graphics.PreferredBackBufferHeight = Constants.SCREEN_HEIGHT;
+            graphics.IsFullScreen = Constants.FULL_SCREEN;
             Content.RootDirectory = "Content";
 
             // Create the screen manager component.

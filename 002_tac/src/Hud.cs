@@ -403,8 +403,8 @@ namespace tac
 
                 // Counts down from 2 actions per turn. For example, after one action it shows 1.
                 // The value is not clamped, so more than 2 actions would show a negative number.
-                spriteBatch.DrawString(scoreFont, "Actions Left: " + Convert.ToString(2 - turnManager.NumberOfActions), new Vector2((position.X + 452/ zoom), (position.Y + 641 / zoom)), Color.Black, 0.0f, new Vector2(0.0f, 0.0f), 1.0f / zoom, SpriteEffects.None, 0.0f);
-                spriteBatch.DrawString(scoreFont, "Actions Left: " + Convert.ToString(2 - turnManager.NumberOfActions), new Vector2((position.X + 450 / zoom), (position.Y + 640 / zoom)), currentColor, 0.0f, new Vector2(0.0f, 0.0f), 1.0f / zoom, SpriteEffects.None, 0.0f);
+                spriteBatch.DrawString(scoreFont, "Actions Left: " + Convert.ToString(Constants.ACTIONS_PER_TURN - turnManager.NumberOfActions), new Vector2((position.X + 452/ zoom), (position.Y + 641 / zoom)), Color.Black, 0.0f, new Vector2(0.0f, 0.0f), 1.0f / zoom, SpriteEffects.None, 0.0f);
+                spriteBatch.DrawString(scoreFont, "Actions Left: " + Convert.ToString(Constants.ACTIONS_PER_TURN - turnManager.NumberOfActions), new Vector2((position.X + 450 / zoom), (position.Y + 640 / zoom)), currentColor, 0.0f, new Vector2(0.0f, 0.0f), 1.0f / zoom, SpriteEffects.None, 0.0f);
 
 
             }

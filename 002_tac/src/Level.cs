@@ -166,14 +166,14 @@ namespace tac
                     // positions still loads with one player.
                     if (players.Count >= 1)
                     {
-                        players[0].Trees.Add(new Tree(game, new Vector2(x, y), new Vector2(0, -1), players[0], Tree.TierTypes.TIER5, 20, 100, 150));
+                        players[0].Trees.Add(new Tree(game, new Vector2(x, y), new Vector2(0, -1), players[0], Constants.HOME_TREE_TIER, Constants.HOME_TREE_INITIAL_ENERGY, Constants.HOME_TREE_INITIAL_HEALTH, Constants.HOME_TREE_TRUNK_HEIGHT));
                     }
                 }
                 if (reader.NodeType == XmlNodeType.EndElement && reader.Name == "PlayerTwo")
                 {
                     if (players.Count >= 2)
                     {
-                        players[1].Trees.Add(new Tree(game, new Vector2(x, y), new Vector2(0, -1), players[1], Tree.TierTypes.TIER5, 20, 100, 150));
+                        players[1].Trees.Add(new Tree(game, new Vector2(x, y), new Vector2(0, -1), players[1], Constants.HOME_TREE_TIER, Constants.HOME_TREE_INITIAL_ENERGY, Constants.HOME_TREE_INITIAL_HEALTH, Constants.HOME_TREE_TRUNK_HEIGHT));
                     }
                 }
                 #endregion

@@ -172,7 +172,7 @@ namespace tac
                 // The head sticks lean 25 degrees off the trunk axis and are 50 long, so the apex
                 // reaches 50*cos(25°) ≈ 45.3 past the trunk top. For a trunk of 75 this gives
                 // about 120.3.
-                return trunkHeight + 50f * (float)Math.Cos((25.0 * (Math.PI / 180.0)));
+                return trunkHeight + Constants.HEAD_BRANCH_LENGTH * (float)Math.Cos((25.0 * (Math.PI / 180.0)));
             }
         }
 
@@ -295,7 +295,7 @@ namespace tac
 
                     // tierHealth is only the reference used to pick the face: a health ratio below
                     // 0.5 shows the beaten face. It does not cap treeHealth.
-                    tierHealth = 10;
+                    tierHealth = Constants.TREE_SPROUT_INITIAL_HEALTH;
 
                     break;
 
@@ -316,8 +316,8 @@ namespace tac
                     
                     // Only SPROUT and TIER5 set PullRadius and tierHealth here. Any other starting
                     // tier leaves tierHealth at 0, which makes the face ratio divide by zero.
-                    this.PullRadius = 100;
-                    this.tierHealth = 100;
+                    this.PullRadius = Constants.ELASTIC_MAX_PULL_RADIUS;
+                    this.tierHealth = Constants.TREE_MAX_HEALTH;
                     break;
             }
         }
@@ -351,7 +351,7 @@ namespace tac
             }
 
 
-            this.trunkBody = BodyFactory.Instance.CreateRectangleBody(game.PhysicsSim, 20, trunkHeight, 3f);
+            this.trunkBody = BodyFactory.Instance.CreateRectangleBody(game.PhysicsSim, Constants.TRUNK_THICKNESS, trunkHeight, Constants.TRUNK_MASS);
             // The body origin is the rectangle's centre, so it sits half a trunk length along the
             // normal from the root.
             this.trunkBody.Position = rootLocation + normal * (trunkHeight / 2);
@@ -359,14 +359,14 @@ namespace tac
             trunkBody.IsStatic = true;
 
 
-            this.trunkGeom = GeomFactory.Instance.CreateRectangleGeom(game.PhysicsSim, trunkBody, 20, trunkHeight);
+            this.trunkGeom = GeomFactory.Instance.CreateRectangleGeom(game.PhysicsSim, trunkBody, Constants.TRUNK_THICKNESS, trunkHeight);
             this.trunkGeom.CollisionCategories = CollisionCategory.Cat2;
             this.trunkGeom.CollidesWith = CollisionCategory.Cat4;
             this.trunkGeom.OnCollision = new CollisionEventHandler(OnCollision);
 
 
 
-            this.trunkBrush = new RectangleBrush((int)20, (int)trunkHeight, Color.BurlyWood, Color.BurlyWood);
+            this.trunkBrush = new RectangleBrush(Constants.TRUNK_THICKNESS, (int)trunkHeight, Color.BurlyWood, Color.BurlyWood);
             this.trunkBrush.Load(game.Graphics.GraphicsDevice);
 
             // Only true on rebuilds. On the first build the head does not exist yet, and
@@ -382,8 +382,8 @@ namespace tac
         {
             // Random.Next has an exclusive upper bound, so the angle jitter is -5..4 degrees and
             // the length is shortened by 0..9.
-            float deviation = game.random.Next(-5, 5) * ((float)Math.PI / 180.0f);
-            int lengthDeviation = game.random.Next(10);
+            float deviation = game.random.Next(-Constants.BRANCH_BEND_VARIANCE, Constants.BRANCH_BEND_VARIANCE) * ((float)Math.PI / 180.0f);
+            int lengthDeviation = game.random.Next(Constants.BRANCH_LENGTH_VARIANCE);
 
             // Stubs are attached to the trunk body current at creation time. A later CreateTree
             // replaces trunkBody, but existing stubs keep the reference they were given.
@@ -416,12 +416,12 @@ namespace tac
 
             // The body width (about 13.3) differs slightly from the 13-wide geom and brush, so
             // mass and collision shape do not match exactly.
-            headLeftBody = BodyFactory.Instance.CreateRectangleBody(game.PhysicsSim, 15.0f * 8 / 9, 50, 3f);
+            headLeftBody = BodyFactory.Instance.CreateRectangleBody(game.PhysicsSim, Constants.HEAD_BRANCH_THICKNESS, Constants.HEAD_BRANCH_LENGTH, 3f);
             headLeftBody.Position = leftStickPosition;
             headLeftBody.Rotation = headLeftAngle;
             headLeftBody.IsStatic = true;
 
-            headLeftGeom = GeomFactory.Instance.CreateRectangleGeom(headLeftBody, 13, 50);
+            headLeftGeom = GeomFactory.Instance.CreateRectangleGeom(headLeftBody, 13, Constants.HEAD_BRANCH_LENGTH);
             headLeftGeom.CollisionCategories = CollisionCategory.Cat2;
 
             headLeftGeom.CollidesWith = CollisionCategory.Cat4;
@@ -436,12 +436,12 @@ namespace tac
 
 
 
-            headRightBody = BodyFactory.Instance.CreateRectangleBody(game.PhysicsSim, 15f * 8f / 9f, 50, 3f);
+            headRightBody = BodyFactory.Instance.CreateRectangleBody(game.PhysicsSim, Constants.HEAD_BRANCH_THICKNESS, Constants.HEAD_BRANCH_LENGTH, 3f);
             headRightBody.Position = rightStickPosition;
             headRightBody.Rotation = headRightAngle;
             headRightBody.IsStatic = true;
 
-            headRightGeom = GeomFactory.Instance.CreateRectangleGeom(headRightBody, 13, 50);
+            headRightGeom = GeomFactory.Instance.CreateRectangleGeom(headRightBody, 13, Constants.HEAD_BRANCH_LENGTH);
             headRightGeom.CollisionCategories = CollisionCategory.Cat2;
 
             headRightGeom.CollidesWith = CollisionCategory.Cat4;
@@ -471,17 +471,17 @@ namespace tac
                 game.PhysicsSim.Remove(rightElasticSpring);
             }
 
-            cupBody = BodyFactory.Instance.CreateRectangleBody(game.PhysicsSim, 30, 12, 1f);
+            cupBody = BodyFactory.Instance.CreateRectangleBody(game.PhysicsSim, Constants.CUP_WIDTH, Constants.CUP_HEIGHT, Constants.CUP_MASS);
             cupBody.Position = TrunkTopPosition;
-            cupGeom = GeomFactory.Instance.CreateRectangleGeom(game.PhysicsSim, cupBody, 30, 12);
+            cupGeom = GeomFactory.Instance.CreateRectangleGeom(game.PhysicsSim, cupBody, Constants.CUP_WIDTH, Constants.CUP_HEIGHT);
             
             cupGeom.CollisionCategories = CollisionCategory.None;
             cupGeom.CollidesWith = CollisionCategory.None;
 
             // Each spring runs from a pouch edge (±15, half its width) to the tip of a head stick
             // (0,-25 is the top of the 50-long stick), with stiffness 300 and damping 4.
-            leftElasticSpring = SpringFactory.Instance.CreateLinearSpring(game.PhysicsSim, cupBody, new Vector2(-15, 0), headLeftBody, new Vector2(0, -25), 300, 4);
-            rightElasticSpring = SpringFactory.Instance.CreateLinearSpring(game.PhysicsSim, cupBody, new Vector2(15, 0), headRightBody, new Vector2(0, -25), 300, 4);
+            leftElasticSpring = SpringFactory.Instance.CreateLinearSpring(game.PhysicsSim, cupBody, new Vector2(-15, 0), headLeftBody, new Vector2(0, -25), Constants.ELASTIC_SPRING_STRENGTH, Constants.ELASTIC_SPRING_DAMPENING);
+            rightElasticSpring = SpringFactory.Instance.CreateLinearSpring(game.PhysicsSim, cupBody, new Vector2(15, 0), headRightBody, new Vector2(0, -25), Constants.ELASTIC_SPRING_STRENGTH, Constants.ELASTIC_SPRING_DAMPENING);
         }
 
         bool OnCollision(Geom g1, Geom g2, ContactList contactList)
@@ -520,10 +520,10 @@ namespace tac
         {
             // Energy is added before the tier checks, so this call's +10 counts toward the
             // threshold, and energy is capped at 100.
-            this.Energy += 10;
+            this.Energy += Constants.TREE_ENERGY_PER_TURN;
 
-            if (this.Energy > 100)
-                this.Energy = 100;
+            if (this.Energy > Constants.TREE_ENERGY_MAX)
+                this.Energy = Constants.TREE_ENERGY_MAX;
 
             switch (tier)
             {
@@ -533,7 +533,7 @@ namespace tac
                     this.trunkHeight = 37.5F;
                     CreateTree();
                     this.tier = TierTypes.TIER1;
-                    treeHealth += 25;
+                    treeHealth += Constants.TREE_TIER1_HEALTH_BONUS;
                     PullRadius = 40;
                     tierHealth = 35;
 
@@ -553,7 +553,7 @@ namespace tac
 
                 case (TierTypes.TIER1):
 
-                    if (Energy >= 30)
+                    if (Energy >= Constants.TREE_ENERGY_TO_TIER2)
                     {
                         this.trunkHeight = 75;
                         this.PullRadius = 60;
@@ -562,7 +562,7 @@ namespace tac
                         this.CreateBranch(this.rootLocation + normal * 30, trunkBody.Rotation - (float)Math.PI / 2, 50);
                         this.CreateBranch(this.rootLocation + normal * 30, trunkBody.Rotation + (float)Math.PI / 2, 50);
 
-                        treeHealth += 25;
+                        treeHealth += Constants.TREE_TIER2_HEALTH_BONUS;
                         tierHealth = 60;
                         this.tier = TierTypes.TIER2;
                     }
@@ -574,7 +574,7 @@ namespace tac
 
                 case (TierTypes.TIER2):
 
-                    if (Energy >= 50)
+                    if (Energy >= Constants.TREE_ENERGY_TO_TIER3)
                     {
                         this.trunkHeight = 112.5F;
                         this.PullRadius = 80;
@@ -583,7 +583,7 @@ namespace tac
                         this.CreateBranch(this.rootLocation + normal * 58, trunkBody.Rotation - (float)Math.PI / 2, 45);
                         this.CreateBranch(this.rootLocation + normal * 58, trunkBody.Rotation + (float)Math.PI / 2, 45);
 
-                        treeHealth += 25;
+                        treeHealth += Constants.TREE_TIER3_HEALTH_BONUS;
                         tierHealth = 85;
                         this.tier = TierTypes.TIER3;
                     }
@@ -593,17 +593,17 @@ namespace tac
 
                 case (TierTypes.TIER3):
 
-                    if (Energy >= 70)
+                    if (Energy >= Constants.TREE_ENERGY_TO_TIER4)
                     {
-                        this.trunkHeight = 150;
-                        this.PullRadius = 100;
+                        this.trunkHeight = Constants.MAX_TRUNK_HEIGHT;
+                        this.PullRadius = Constants.ELASTIC_MAX_PULL_RADIUS;
                         CreateTree();
 
                         this.CreateBranch(this.rootLocation + normal * 86, trunkBody.Rotation - (float)Math.PI / 2, 40);
                         this.CreateBranch(this.rootLocation + normal * 86, trunkBody.Rotation + (float)Math.PI / 2, 40);
 
-                        treeHealth += 25;
-                        tierHealth = 100;
+                        treeHealth += Constants.TREE_TIER4_HEALTH_BONUS;
+                        tierHealth = Constants.TREE_MAX_HEALTH;
                         this.tier = TierTypes.TIER4;
                     }
                     this.NumFruit += 50;
@@ -611,17 +611,17 @@ namespace tac
                     break;
 
                 case (TierTypes.TIER4):
-                    if (Energy >= 90)
+                    if (Energy >= Constants.TREE_ENERGY_TO_TIER5)
                     {
-                        this.trunkHeight = 150;
-                        this.PullRadius = 100;
+                        this.trunkHeight = Constants.MAX_TRUNK_HEIGHT;
+                        this.PullRadius = Constants.ELASTIC_MAX_PULL_RADIUS;
                         CreateTree();
 
                         this.CreateBranch(this.rootLocation + normal * 114, trunkBody.Rotation - (float)Math.PI / 2, 35);
                         this.CreateBranch(this.rootLocation + normal * 114, trunkBody.Rotation + (float)Math.PI / 2, 35);
 
-                        treeHealth += 25;
-                        tierHealth = 100;
+                        treeHealth += Constants.TREE_TIER5_HEALTH_BONUS;
+                        tierHealth = Constants.TREE_MAX_HEALTH;
                         this.tier = TierTypes.TIER5;
                     }
                     this.NumFruit += 70;
@@ -643,8 +643,8 @@ namespace tac
             }
             
             // Health is capped at 100 after the tier bonus. There is no matching lower floor.
-            if (treeHealth > 100)
-                treeHealth = 100;
+            if (treeHealth > Constants.TREE_MAX_HEALTH)
+                treeHealth = Constants.TREE_MAX_HEALTH;
 
         }
 
@@ -745,20 +745,20 @@ namespace tac
         /// </summary>
         public bool CanFireFruit()
         {
-            return (Energy >= 4);
+            return (Energy >= Constants.ENERGY_COST_OF_FRUIT);
         }
 
         public bool CanFireSeed()
         {
-            return (Energy >= 20);
+            return (Energy >= Constants.ENERGY_COST_OF_SEED);
         }
 
         public void FireShot(bool isSeed)
         {
             if (isSeed)
-                Energy -= 20;
+                Energy -= Constants.ENERGY_COST_OF_SEED;
             else
-                Energy -= 4;
+                Energy -= Constants.ENERGY_COST_OF_FRUIT;
         }
 
         public void DisposeTree()

@@ -22,7 +22,7 @@ namespace tac {
         /// <summary>
         /// A turn allows two actions. This is true while fewer than two have been used.
         /// </summary>
-        public bool ActionsRemain() { return !(numberOfActions >= 2); }
+        public bool ActionsRemain() { return !(numberOfActions >= Constants.ACTIONS_PER_TURN); }
         int actionID;
         /// <summary>
         /// Any assignment adds one, and the assigned value is ignored.

@@ -104,9 +104,9 @@ namespace tac
             // Geom used to determine collisions with other objects
             branchGeom = GeomFactory.Instance.CreateRectangleGeom(game.PhysicsSim, branchBody, length, Constants.BRANCH_THICKNESS);
             branchGeom.FrictionCoefficient = 0.5f;
-            branchGeom.CollisionCategories = CollisionCategory.Cat2;
-            // This geometry (Cat2) collides only with Cat4 geometry.
-            branchGeom.CollidesWith = CollisionCategory.Cat4;
+            branchGeom.CollisionCategories = Game1.CatTreeCollision;
+            // A branch is part of its tree and collides only with projectiles.
+            branchGeom.CollidesWith = Game1.CatProjectileCollision;
             branchGeom.OnCollision = OnCollision;
             branchGeom.RestitutionCoefficient = Constants.BRANCH_RESTITUTION_COEFFICIENT;
             // Weld joint to attach to parent

@@ -250,7 +250,7 @@ namespace tac
             // growing a tree.
             // This is because the positions are on the local fruit function
             // so it would be kinda hard to check against other trees.
-            if (((int)g2.CollisionCategories & (int)CollisionCategory.Cat3) != 0)           
+            if (((int)g2.CollisionCategories & (int)Game1.CatLevelCollision) != 0)           
                 if(this.isASeed)
                 {
                     // The tree receives the summed normal, which is unit length only if the squash
@@ -272,10 +272,10 @@ namespace tac
         /// </summary>
         public void MakeCollidable()
         {
-            // The fruit is Cat4 and hits Cat2 and Cat3; only Cat3 contacts let seeds sprout. Hit
-            // counting starts only once this handler is attached.
-            fruitGeom.CollidesWith = (CollisionCategory.Cat2 | CollisionCategory.Cat3);
-            fruitGeom.CollisionCategories = (CollisionCategory.Cat4);
+            // The fruit is a projectile and hits trees and the level; only level contacts let seeds
+            // sprout. Hit counting starts only once this handler is attached.
+            fruitGeom.CollidesWith = (Game1.CatTreeCollision | Game1.CatLevelCollision);
+            fruitGeom.CollisionCategories = (Game1.CatProjectileCollision);
             fruitGeom.OnCollision = new CollisionEventHandler(OnCollision);
         }
 

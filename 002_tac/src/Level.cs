@@ -143,10 +143,10 @@ namespace tac
 
                     Geom geom = GeomFactory.Instance.CreatePolygonGeom(game.PhysicsSim, textureBody[numTextures],
                                                                                 vertices, 0);
-                    // Terrain is Cat3 and only collides with Cat4, so its callback runs only for
-                    // Cat4 geoms.
-                    geom.CollisionCategories = CollisionCategory.Cat3;
-                    geom.CollidesWith = CollisionCategory.Cat4;
+                    // Terrain is in the level category and only collides with projectiles, so its
+                    // callback runs only for them.
+                    geom.CollisionCategories = Game1.CatLevelCollision;
+                    geom.CollidesWith = Game1.CatProjectileCollision;
                     // event handler for player collision
                     geom.OnCollision = OnCollision;
 

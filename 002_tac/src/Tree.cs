@@ -285,10 +285,10 @@ namespace tac
 
                     sproutGeom.OnCollision = new CollisionEventHandler(OnCollision);
 
-                    // All tree parts are in category 2 and respond only to category 4. The pouch
-                    // is set to None so it never collides with its own tree.
-                    sproutGeom.CollisionCategories = CollisionCategory.Cat2;
-                    sproutGeom.CollidesWith = CollisionCategory.Cat4;
+                    // All tree parts are in the tree category and respond only to projectiles. The
+                    // pouch is set to None so it never collides with its own tree.
+                    sproutGeom.CollisionCategories = Game1.CatTreeCollision;
+                    sproutGeom.CollidesWith = Game1.CatProjectileCollision;
 
                     game.PhysicsSim.Add(sproutBody);
                     game.PhysicsSim.Add(sproutGeom);
@@ -360,8 +360,8 @@ namespace tac
 
 
             this.trunkGeom = GeomFactory.Instance.CreateRectangleGeom(game.PhysicsSim, trunkBody, Constants.TRUNK_THICKNESS, trunkHeight);
-            this.trunkGeom.CollisionCategories = CollisionCategory.Cat2;
-            this.trunkGeom.CollidesWith = CollisionCategory.Cat4;
+            this.trunkGeom.CollisionCategories = Game1.CatTreeCollision;
+            this.trunkGeom.CollidesWith = Game1.CatProjectileCollision;
             this.trunkGeom.OnCollision = new CollisionEventHandler(OnCollision);
 
 
@@ -422,9 +422,9 @@ namespace tac
             headLeftBody.IsStatic = true;
 
             headLeftGeom = GeomFactory.Instance.CreateRectangleGeom(headLeftBody, 13, Constants.HEAD_BRANCH_LENGTH);
-            headLeftGeom.CollisionCategories = CollisionCategory.Cat2;
+            headLeftGeom.CollisionCategories = Game1.CatTreeCollision;
 
-            headLeftGeom.CollidesWith = CollisionCategory.Cat4;
+            headLeftGeom.CollidesWith = Game1.CatProjectileCollision;
             
 
             headLeftGeom.OnCollision = new CollisionEventHandler(OnCollision);
@@ -442,9 +442,9 @@ namespace tac
             headRightBody.IsStatic = true;
 
             headRightGeom = GeomFactory.Instance.CreateRectangleGeom(headRightBody, 13, Constants.HEAD_BRANCH_LENGTH);
-            headRightGeom.CollisionCategories = CollisionCategory.Cat2;
+            headRightGeom.CollisionCategories = Game1.CatTreeCollision;
 
-            headRightGeom.CollidesWith = CollisionCategory.Cat4;
+            headRightGeom.CollidesWith = Game1.CatProjectileCollision;
 
             headRightGeom.OnCollision = new CollisionEventHandler(OnCollision);
 

@@ -41,9 +41,9 @@ namespace tac
          * 4: angle of rotation
          * 5: length is the desired length
          * 6: Stub means it doesn't grow
-         * 7: player1 determines if it is player 1's branch for the sprite
+         * 7: playerID picks the player's branch sprite
          */
-        public Branch(Game1 game, Branch bparent, Body parent, Vector2 weldPoint, float angle, int length, bool stub, int player1)
+        public Branch(Game1 game, Branch bparent, Body parent, Vector2 weldPoint, float angle, int length, bool stub, int playerID)
         {
             this.game = game;
             // The static textures are reloaded on every construction. ContentManager returns its
@@ -55,7 +55,7 @@ namespace tac
             turnsBroken = 0;
             this.stub = stub;
             this.bparent = bparent;
-            playerID = player1;
+            this.playerID = playerID;
 
             // Max branch length is 50
             if (length <= 0 || length > Constants.BRANCH_MAX_LENGTH)

@@ -63,7 +63,7 @@ namespace tac
         private Tree treeClicked;
         private bool fruitReleased;
         private float pauseInterval = 1000;
-        private float pauseInterval2 = 1000;
+        private float squashedFruitInterval = 1000;
         private float pauseCount = 1000;
         private int disposeFruitIndex = -1;
 
@@ -170,8 +170,8 @@ namespace tac
                     pauseCount += gameTime.ElapsedGameTime.Milliseconds;
 
                     // SquashFruit resets pauseCount to 0, so a squashed fruit stays visible for
-                    // pauseInterval2 (1000 ms) before it is disposed.
-                    if (pauseCount > pauseInterval2)
+                    // squashedFruitInterval (1000 ms) before it is disposed.
+                    if (pauseCount > squashedFruitInterval)
                     {
                         if (disposeFruitIndex != -1)
                         {
@@ -387,15 +387,15 @@ namespace tac
                             Vector2 world_Y_Axis = new Vector2(0, -1);
 
                             //Calculate angle between X axis and vector
-                            double tempMethodName = Math.Acos(Vector2.Dot(Vector2.Normalize(pullPointDirection), world_X_Axis));
+                            double pullAngle = Math.Acos(Vector2.Dot(Vector2.Normalize(pullPointDirection), world_X_Axis));
 
                             //Angle is a value from 0 to PI
                             //Mirror it when the vector points upward
                             if (Vector2.Dot(Vector2.Normalize(pullPointDirection), world_Y_Axis) > 0)
-                                tempMethodName = (-1 * tempMethodName) + MathHelper.Pi;
+                                pullAngle = (-1 * pullAngle) + MathHelper.Pi;
 
                             // Turns the pull angle into cup rotation, offset by a quarter turn.
-                            treeClicked.CupBody.Rotation = (float)(tempMethodName - (0.5 * Math.PI));
+                            treeClicked.CupBody.Rotation = (float)(pullAngle - (0.5 * Math.PI));
 
                             // Length of vector indicates how far we've pulled back
                             // If bigger than max pullback, don't go back further and
@@ -493,7 +493,7 @@ namespace tac
         private void CheckWinningCondition()
         {
             int playerCount = players.Count;
-            Player tmp = null;
+            Player survivor = null;
             foreach (Player player in players)
             {
                 if (player.Trees.Count == 0)
@@ -502,15 +502,15 @@ namespace tac
                 }
                 else
                 {
-                    tmp = player;
+                    survivor = player;
                 }
             }
 
             // With no players left playerCount is 0, so no winner is declared.
             if (playerCount == 1)
             {
-                turnManager.EndGame(tmp);
-                turnManager.SetPlayerTurn(tmp);
+                turnManager.EndGame(survivor);
+                turnManager.SetPlayerTurn(survivor);
                 // Runs only while the game screen is active, so once the winner pop-up covers
                 // it, the pop-up is not added again.
                 camera.Update(mouseStateCurrent, mouseStatePrevious, turnManager.GameOver);
@@ -532,21 +532,21 @@ namespace tac
             return null;
         }
 
-        private void KillTree(List<Tree> player)
+        private void KillTree(List<Tree> trees)
         {
-            if (player.Count() > 0)
+            if (trees.Count() > 0)
             {
-                for (int i = player.Count - 1; i >= 0; i--)
+                for (int i = trees.Count - 1; i >= 0; i--)
                 {
-                    if (player[i].TreeHealth <= 0)
+                    if (trees[i].TreeHealth <= 0)
                     {
-                        player[i].DisposeTree();
+                        trees[i].DisposeTree();
                         // FocusTree is moved down when a tree of the player on turn at or before
                         // it is removed, and clamped at 0, so it keeps pointing at the same tree
                         // or a valid one.
-                        player[i] = null;
-                        player.RemoveAt(i);
-                        if (player == turnManager.GetPlayerTurn().Trees && i <= turnManager.FocusTree)
+                        trees[i] = null;
+                        trees.RemoveAt(i);
+                        if (trees == turnManager.GetPlayerTurn().Trees && i <= turnManager.FocusTree)
                             turnManager.FocusTree--;
                         if (turnManager.FocusTree < 0)
                             turnManager.FocusTree = 0;
@@ -628,7 +628,7 @@ namespace tac
             if (focusTree.BeingPulled)
             {
                 Vector2 Fruit_To_Pull_Point = focusTree.ReleasePoint - activeFruitBody.Position;
-                float tmp_length = Fruit_To_Pull_Point.Length();
+                float pullLength = Fruit_To_Pull_Point.Length();
 
                 Vector2 world_Y_Axis = new Vector2(0, -1);
                 Vector2 world_X_Axis = new Vector2(1, 0);
@@ -640,7 +640,7 @@ namespace tac
                     angle = -1f * angle;
 
                 // Share of the maximum pull, from 0 to 1; at full pull the arrows turn fully red.
-                float percentage = tmp_length / focusTree.PullRadius;
+                float percentage = pullLength / focusTree.PullRadius;
                 Color color = new Color(1.0f, 1.0f - percentage, 1.0f - percentage);
                 spriteBatch.Draw(arrowTexture, focusTree.ReleasePoint, null, color, angle,
                     new Vector2(arrowTexture.Width / 2, arrowTexture.Height / 2), 

@@ -319,7 +319,7 @@ namespace tac
                 // and the rest of the HUD still draws.
                 try
                 {
-                    Vector2 truck_mid = turnManager.GetPlayerTurn().Trees[turnManager.FocusTree].TrunkBody.Position;
+                    Vector2 trunk_mid = turnManager.GetPlayerTurn().Trees[turnManager.FocusTree].TrunkBody.Position;
 
                     Rectangle bounding_box = turnManager.GetFocusTree().BoundingRectangle();
 

@@ -39,10 +39,9 @@ namespace tac
             fileInfo = d.GetFiles("*.xml", SearchOption.TopDirectoryOnly);
             numberOfLevels = fileInfo.Length;
 
-            float llsx = -50;
-            float llsy = 100;
-            float offSetX = offset;
-            float offSetY = 110;
+            float firstColumnX = -50;
+            float columnSpacing = 100;
+            float rowSpacing = 110;
 
 	//Load Random             
             levelSelectEntry.Add(new MenuItem(string.Empty));
@@ -53,7 +52,7 @@ namespace tac
             levelSelectEntry[0].Selected += RandomLevelSelected;
 
 	//Position Relative to Center                            
-            levelSelectEntry[0].PositionOffset = new Vector2(llsx, 0);
+            levelSelectEntry[0].PositionOffset = new Vector2(firstColumnX, 0);
             
 	//Scale        
             levelSelectEntry[0].Scale = .5f;
@@ -77,7 +76,7 @@ namespace tac
                 // There are four entries per row, stepping 100 px right. For example, i=1 gives
                 // x=50, i=3 gives x=250, and i=4 wraps back to x=-50 on the next row, 110 px down.
                 // Each entry is also raised by offset*i.
-                levelSelectEntry[i].PositionOffset = new Vector2(llsx + Math.Abs(llsy * (i % 4)), offSetY * (i / 4) - offSetX * i);
+                levelSelectEntry[i].PositionOffset = new Vector2(firstColumnX + Math.Abs(columnSpacing * (i % 4)), rowSpacing * (i / 4) - offset * i);
 
                 MenuEntries.Add(levelSelectEntry[i]);
             }

@@ -77,11 +77,11 @@ namespace tac
         /// </summary>
         void PlayGameMenuEntrySelected(object sender, PlayerIndexEventArgs e)
         {
-            // The level select screen receives one and a half font line heights as its
-            // transitionOn argument.
-            float transitionOn = ScreenManager.Font.LineSpacing * 1.5f;
+            // The level select screen receives one and a half font line heights, the height of a
+            // menu entry, as its offset argument.
+            float entryHeight = ScreenManager.Font.LineSpacing * 1.5f;
 
-            ScreenManager.AddScreen(new LevelSelectScreen(graphics, content, transitionOn), e.PlayerIndex);
+            ScreenManager.AddScreen(new LevelSelectScreen(graphics, content, entryHeight), e.PlayerIndex);
         }
 
         /// <summary>

@@ -27,7 +27,7 @@ namespace tac
             MenuItem skipTurn = new MenuItem("Skip Turn");
             MenuItem cancel = new MenuItem("Cancel");
 
-            skipTurn.Selected += CancelMenuEntrySelected;
+            skipTurn.Selected += SkipTurnMenuEntrySelected;
             cancel.Selected += OnCancel;
 
             MenuEntries.Add(skipTurn);
@@ -35,7 +35,7 @@ namespace tac
 
             bg = content.Load<Texture2D>("Graphics/confirmBox");
         }
-        void CancelMenuEntrySelected(object sender, PlayerIndexEventArgs e)
+        void SkipTurnMenuEntrySelected(object sender, PlayerIndexEventArgs e)
         {
             turnManager.EndTurn();
             ScreenManager.RemoveScreen(this);

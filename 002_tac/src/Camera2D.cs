@@ -163,8 +163,7 @@ namespace tac
 
             // SmoothStep at 0.15 weights 0.15²·(3−2·0.15) ≈ 0.061, so each update closes about 6%
             // of the remaining gap. A gap of 100 px becomes about 93.9 px.
-            Vector2 tempPostion = Vector2.SmoothStep(position, targetPosition, Constants.CAMERA_SPEED);
-            position = tempPostion;
+            position = Vector2.SmoothStep(position, targetPosition, Constants.CAMERA_SPEED);
             zoom = MathHelper.SmoothStep(zoom, targetZoom, Constants.CAMERA_SPEED);
         }
 

@@ -250,7 +250,7 @@ namespace tac
             // growing a tree.
             // This is because the positions are on the local fruit function
             // so it would be kinda hard to check against other trees.
-            if (((int)g2.CollisionCategories & (int)Game1.CatLevelCollision) != 0)           
+            if ((g2.CollisionCategories & Game1.CatLevelCollision) != 0)           
                 if(this.isASeed)
                 {
                     // The tree receives the summed normal, which is unit length only if the squash

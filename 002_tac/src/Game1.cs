@@ -150,7 +150,7 @@ namespace tac
                         }
                         else
                         {
-                            if (((fruit[i] != null) && (fruit[i].FruitHitCount > Constants.FRUIT_MAX_HIT_COUNT)) || fruit[i].FruitHitCount > Constants.FRUIT_MAX_HIT_COUNT)
+                            if (fruit[i].FruitHitCount > Constants.FRUIT_MAX_HIT_COUNT)
                             {   
                                 // Only one squashed fruit is tracked at a time; others past the
                                 // hit limit wait until disposeFruitIndex returns to -1.
@@ -407,7 +407,7 @@ namespace tac
                             else
                             {
                                 pullPointDirection.Normalize();
-                                pullPointDirection *= (float)turnManager.GetFocusTree().PullRadius;
+                                pullPointDirection *= turnManager.GetFocusTree().PullRadius;
                                 treeClicked.CupBody.Position = treeClicked.ReleasePoint + pullPointDirection;
                             }
 

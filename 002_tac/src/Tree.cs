@@ -431,7 +431,7 @@ namespace tac
 
             game.PhysicsSim.Add(headLeftGeom);
 
-            headLeftBrush = new RectangleBrush((int)13, (int)50, Color.BurlyWood, Color.BurlyWood);
+            headLeftBrush = new RectangleBrush(13, 50, Color.BurlyWood, Color.BurlyWood);
             headLeftBrush.Load(game.Graphics.GraphicsDevice);
 
 

@@ -10,7 +10,6 @@ using System.Xml.Linq;
 using System.IO;
 using Zeus.UserControls;
 
-using System.Windows.Controls;
 using Zeus.Events;
 using Zeus.Classes.Events;
 
@@ -193,13 +192,13 @@ namespace Zeus.Classes
                 {
                     using (IsolatedStorageFileStream elementsStream = new IsolatedStorageFileStream("./" + ProjectName + "/" + ProjectName + ".xml", FileMode.Open, userStorage))
                     {
-                    XDocument prject = XDocument.Load(elementsStream);
-                    if (prject.Root != null)
+                    XDocument manifest = XDocument.Load(elementsStream);
+                    if (manifest.Root != null)
                     {
                         // Descendants() is used because SaveAll writes Project and the Item
                         // elements as siblings under Root. If several Project elements exist, the
                         // last one sets the name and type.
-                        var elements = from element in prject.Root.Descendants()
+                        var elements = from element in manifest.Root.Descendants()
                                        where element.Name == "Project"
                                        select element;
                         foreach (var element in elements)
@@ -209,66 +208,66 @@ namespace Zeus.Classes
                             ProjectName = element.Attribute("Name").Value;
                             ProjectType = element.Attribute("Type").Value;
                         }
-                        var elemnts1 = from element in prject.Root.Descendants()
+                        var items = from element in manifest.Root.Descendants()
                                        where element.Name == "Item"
                                        select element;
-                        foreach (var element1 in elemnts1)
+                        foreach (var item in items)
                         {
                             // Extention values not listed below are skipped, so such items are
                             // neither loaded nor written back on the next SaveAll.
-                            switch (element1.Attribute("Extention").Value)
+                            switch (item.Attribute("Extention").Value)
                             {
                                 case "Class":
-                                    TextDocument newDoc1 = new TextDocument(ProjectItem_Types.Class);
-                                    newDoc1.FileName = element1.Attribute("FileName").Value;
-                                    newDoc1.FilePath = element1.Attribute("FilePath").Value;
+                                    TextDocument classDoc = new TextDocument(ProjectItem_Types.Class);
+                                    classDoc.FileName = item.Attribute("FileName").Value;
+                                    classDoc.FilePath = item.Attribute("FilePath").Value;
                                     // Doc_ID is the list position at the time of adding. Items
                                     // therefore number 0, 1, 2… in manifest order, and that
                                     // numbering is recomputed on every open.
-                                    newDoc1.Doc_ID = ProjectDocuments.Count;
-                                    ProjectDocuments.Add(newDoc1);
+                                    classDoc.Doc_ID = ProjectDocuments.Count;
+                                    ProjectDocuments.Add(classDoc);
                                     break;
                                 case "Image":
-                                    ImageDocument newDoc2 = new ImageDocument();
-                                    newDoc2.FileName = element1.Attribute("FileName").Value;
-                                    newDoc2.FilePath = element1.Attribute("FilePath").Value;
-                                    newDoc2.Doc_ID = ProjectDocuments.Count;
-                                    ProjectDocuments.Add(newDoc2);
+                                    ImageDocument imageDoc = new ImageDocument();
+                                    imageDoc.FileName = item.Attribute("FileName").Value;
+                                    imageDoc.FilePath = item.Attribute("FilePath").Value;
+                                    imageDoc.Doc_ID = ProjectDocuments.Count;
+                                    ProjectDocuments.Add(imageDoc);
                                     break;
                                 case "Video":
-                                    videoDocument newDoc3 = new videoDocument();
-                                    newDoc3.FileName = element1.Attribute("FileName").Value;
-                                    newDoc3.FilePath = element1.Attribute("FilePath").Value;
-                                    newDoc3.Doc_ID = ProjectDocuments.Count;
-                                    ProjectDocuments.Add(newDoc3);
+                                    videoDocument videoDoc = new videoDocument();
+                                    videoDoc.FileName = item.Attribute("FileName").Value;
+                                    videoDoc.FilePath = item.Attribute("FilePath").Value;
+                                    videoDoc.Doc_ID = ProjectDocuments.Count;
+                                    ProjectDocuments.Add(videoDoc);
                                     break;
                                 case "Mesh":
-                                    MeshDocument newDoc4 = new MeshDocument();
-                                    newDoc4.FileName = element1.Attribute("FileName").Value;
-                                    newDoc4.FilePath = element1.Attribute("FilePath").Value;
-                                    newDoc4.Doc_ID = ProjectDocuments.Count;
-                                    ProjectDocuments.Add(newDoc4);
+                                    MeshDocument meshDoc = new MeshDocument();
+                                    meshDoc.FileName = item.Attribute("FileName").Value;
+                                    meshDoc.FilePath = item.Attribute("FilePath").Value;
+                                    meshDoc.Doc_ID = ProjectDocuments.Count;
+                                    ProjectDocuments.Add(meshDoc);
                                     break;
                                 case "Text":
-                                    TextDocument newDoc5 = new TextDocument(ProjectItem_Types.Text);
-                                    newDoc5.FileName = element1.Attribute("FileName").Value;
-                                    newDoc5.FilePath = element1.Attribute("FilePath").Value;
-                                    newDoc5.Doc_ID = ProjectDocuments.Count;
-                                    ProjectDocuments.Add(newDoc5);
+                                    TextDocument textDoc = new TextDocument(ProjectItem_Types.Text);
+                                    textDoc.FileName = item.Attribute("FileName").Value;
+                                    textDoc.FilePath = item.Attribute("FilePath").Value;
+                                    textDoc.Doc_ID = ProjectDocuments.Count;
+                                    ProjectDocuments.Add(textDoc);
                                     break;
                                 case "Scene":
-                                    SceneDocument newDoc6 = new SceneDocument();
-                                    newDoc6.FileName = element1.Attribute("FileName").Value;
-                                    newDoc6.FilePath = element1.Attribute("FilePath").Value;
-                                    newDoc6.Doc_ID = ProjectDocuments.Count;
-                                    ProjectDocuments.Add(newDoc6);
+                                    SceneDocument sceneDoc = new SceneDocument();
+                                    sceneDoc.FileName = item.Attribute("FileName").Value;
+                                    sceneDoc.FilePath = item.Attribute("FilePath").Value;
+                                    sceneDoc.Doc_ID = ProjectDocuments.Count;
+                                    ProjectDocuments.Add(sceneDoc);
                                     break;
                                 case "Sound":
-                                    SoundDocument newDoc7 = new SoundDocument();
-                                    newDoc7.FileName = element1.Attribute("FileName").Value;
-                                    newDoc7.FilePath = element1.Attribute("FilePath").Value;
-                                    newDoc7.Doc_ID = ProjectDocuments.Count;
-                                    ProjectDocuments.Add(newDoc7);
+                                    SoundDocument soundDoc = new SoundDocument();
+                                    soundDoc.FileName = item.Attribute("FileName").Value;
+                                    soundDoc.FilePath = item.Attribute("FilePath").Value;
+                                    soundDoc.Doc_ID = ProjectDocuments.Count;
+                                    ProjectDocuments.Add(soundDoc);
                                     break;
                              }
                         }
@@ -330,18 +329,18 @@ namespace Zeus.Classes
             }
         }
         /// <summary>
-        /// IncreaseQuotaTo takes the new total quota, not an increment, hence Quota + sn. For
-        /// example, a quota of 1,048,576 plus sn = 524,288 requests 1,572,864. Silverlight grants
-        /// the request only from a user-initiated event such as a button click.
+        /// IncreaseQuotaTo takes the new total quota, not an increment, hence Quota + spaceNeeded.
+        /// For example, a quota of 1,048,576 plus spaceNeeded = 524,288 requests 1,572,864.
+        /// Silverlight grants the request only from a user-initiated event such as a button click.
         /// </summary>
-        public static Boolean Stor_IncreaseQuota(long sn)
+        public static Boolean Stor_IncreaseQuota(long spaceNeeded)
         {
             try
             {
 
                 using (var userStorage = IsolatedStorageFile.GetUserStoreForApplication())
                 {
-                    if (userStorage.IncreaseQuotaTo(userStorage.Quota + sn))
+                    if (userStorage.IncreaseQuotaTo(userStorage.Quota + spaceNeeded))
                     {
                         MessageBox.Show("Quota successfully increased. " + userStorage.AvailableFreeSpace + userStorage.Quota);
                         return true;
@@ -395,7 +394,7 @@ namespace Zeus.Classes
                 // isolated storage.
                 XDocument structure_xmlfile = XDocument.Load("class_references.xml");
                 var elements = from element in structure_xmlfile.Root.Descendants()
-                               where element.Name == ((XName)"classProgram")
+                               where element.Name == "classProgram"
                                select element;
                 using (var fileStream = new IsolatedStorageFileStream("./" + ProjectName + "/App_Code/Program.cs", FileMode.Create, userStorage))
                 using (var sw = new StreamWriter(fileStream))
@@ -403,7 +402,6 @@ namespace Zeus.Classes
                     foreach (var nde in elements)
                     {
                         String h = nde.Attribute("name").Value;
-                        h = h.ToString();
                         // Write adds no separator, so the "name" values of all classProgram
                         // elements are concatenated as they stand.
                         sw.Write(h);
@@ -432,7 +430,7 @@ namespace Zeus.Classes
                 IsolatedStorageFile userStorage = IsolatedStorageFile.GetUserStoreForApplication();
                 XDocument structure_xmlfile = XDocument.Load("class_references.xml");
                 var elements = from element in structure_xmlfile.Root.Descendants()
-                               where element.Name == ((XName)"classMyGame")
+                               where element.Name == "classMyGame"
                                select element;
                 using (var fileStream = new IsolatedStorageFileStream("./" + ProjectName + "/App_Code/MyGame.cs", FileMode.Create, userStorage))
                 using (var sw = new StreamWriter(fileStream))
@@ -440,7 +438,6 @@ namespace Zeus.Classes
                     foreach (var nde in elements)
                     {
                         String h = nde.Attribute("name").Value;
-                        h = h.ToString();
                         // The template has an empty RootDirectory assignment. This fills it with
                         // "Content". The match is exact, so the template text must keep this
                         // spacing.
@@ -484,11 +481,11 @@ namespace Zeus.Classes
                 IsolatedStorageFile userStorage = IsolatedStorageFile.GetUserStoreForApplication();
                 XDocument structure_xmlfile = XDocument.Load("class_references.xml");
                 var elements = from element in structure_xmlfile.Root.Descendants()
-                               where element.Name == ((XName)"data")
+                               where element.Name == "data"
                                select element;
 
                 var elements1 = from element in structure_xmlfile.Root.Descendants()
-                                where element.Name == ((XName)"EndClass")
+                                where element.Name == "EndClass"
                                 select element;
                 using (var fileStream = new IsolatedStorageFileStream("./" + ProjectName + "/App_Code/" + className, FileMode.Create, userStorage))
                 using (var sw = new StreamWriter(fileStream))
@@ -496,7 +493,6 @@ namespace Zeus.Classes
                     foreach (var nde in elements)
                     {
                         String h = nde.Attribute("name").Value;
-                        h = h.ToString();
                         sw.WriteLine(h);
                     }
                     // The output order is: header lines from the data elements, then the class
@@ -505,7 +501,6 @@ namespace Zeus.Classes
                     foreach (var nde in elements1)
                     {
                         String h = nde.Attribute("name").Value;
-                        h = h.ToString();
                         sw.WriteLine(h);
                     }
                 }
@@ -545,12 +540,11 @@ namespace Zeus.Classes
                     // shown and the quota is raised only from ClickOk if the user presses Yes.
                     SpaceNeeded = openFileDialog1.File.Length;
 
-                    long nextQuota = userStorage2.Quota + SpaceNeeded;
                     if (SpaceNeeded > userStorage2.AvailableFreeSpace)
                     {
                         message.Show();
-                        ((IsolatedChildWindow)message).ButtonYes.Click += new RoutedEventHandler(ClickOk);
-                        ((IsolatedChildWindow)message).ButtonNo.Click += new RoutedEventHandler(ButtonNo_Click);
+                        message.ButtonYes.Click += new RoutedEventHandler(ClickOk);
+                        message.ButtonNo.Click += new RoutedEventHandler(ButtonNo_Click);
                         // The dialog does not wait, so nothing is written until the user has
                         // raised the quota and adds the file again.
                         stream.Close();
@@ -605,12 +599,11 @@ namespace Zeus.Classes
                 {
                     SpaceNeeded = openFileDialog1.File.Length;
 
-                    long nextQuota = userStorage2.Quota + SpaceNeeded;
                     if (SpaceNeeded > userStorage2.AvailableFreeSpace)
                     {
                         message.Show();
-                        ((IsolatedChildWindow)message).ButtonYes.Click += new RoutedEventHandler(ClickOk);
-                        ((IsolatedChildWindow)message).ButtonNo.Click += new RoutedEventHandler(ButtonNo_Click);
+                        message.ButtonYes.Click += new RoutedEventHandler(ClickOk);
+                        message.ButtonNo.Click += new RoutedEventHandler(ButtonNo_Click);
                         stream.Close();
                         fileStream.Close();
                         return;
@@ -662,12 +655,11 @@ namespace Zeus.Classes
                     {
                         SpaceNeeded = openFileDialog1.File.Length;
 
-                        long nextQuota = userStorage2.Quota + SpaceNeeded;
                         if (SpaceNeeded > userStorage2.AvailableFreeSpace)
                         {
                             message.Show();
-                            ((IsolatedChildWindow)message).ButtonYes.Click += new RoutedEventHandler(ClickOk);
-                            ((IsolatedChildWindow)message).ButtonNo.Click += new RoutedEventHandler(ButtonNo_Click);
+                            message.ButtonYes.Click += new RoutedEventHandler(ClickOk);
+                            message.ButtonNo.Click += new RoutedEventHandler(ButtonNo_Click);
                             stream.Close();
                             fileStream.Close();
                             return;
@@ -723,12 +715,11 @@ namespace Zeus.Classes
                 {
                     SpaceNeeded = openFileDialog1.File.Length;
 
-                    long nextQuota = userStorage2.Quota + SpaceNeeded;
                     if (SpaceNeeded > userStorage2.AvailableFreeSpace)
                     {
                         message.Show();
-                        ((IsolatedChildWindow)message).ButtonYes.Click += new RoutedEventHandler(ClickOk);
-                        ((IsolatedChildWindow)message).ButtonNo.Click += new RoutedEventHandler(ButtonNo_Click);
+                        message.ButtonYes.Click += new RoutedEventHandler(ClickOk);
+                        message.ButtonNo.Click += new RoutedEventHandler(ButtonNo_Click);
                         stream.Close();
                         fileStream.Close();
                         return;

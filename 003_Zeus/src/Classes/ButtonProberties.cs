@@ -80,8 +80,7 @@ namespace Zeus.Classes
 
             // Only an explicit false disables the button, so an indeterminate (null) check state
             // keeps it enabled.
-            bool? IsChecked = CB.IsChecked;
-            if (!IsChecked.GetValueOrDefault() && IsChecked.HasValue)              
+            if (CB.IsChecked == false)
                 B.IsEnabled = false;
 
             else
@@ -97,8 +96,7 @@ namespace Zeus.Classes
             if (TB1.Text != "")
             {
 
-                double B1 = double.Parse(TB1.Text);
-                B.Width = B1;
+                B.Width = double.Parse(TB1.Text);
             }
             else
                 B.Width = B.Width;
@@ -107,8 +105,7 @@ namespace Zeus.Classes
             if (TB2.Text != "")
             {
 
-                double B2 = double.Parse(TB2.Text);
-                B.Height = B2;
+                B.Height = double.Parse(TB2.Text);
             }
             else
                 B.Height = B.Height;
@@ -162,10 +159,10 @@ namespace Zeus.Classes
         {
             if (TB.Text != "")
             {
-                double B1 = double.Parse(TB.Text);
+                double opacity = double.Parse(TB.Text);
                 // Values outside 0 to 1 are ignored, so 1.5 leaves the opacity as it was.
-                if (B1 >= 0 && B1 <= 1)
-                    B.Opacity = B1;
+                if (opacity >= 0 && opacity <= 1)
+                    B.Opacity = opacity;
 
             }
         }

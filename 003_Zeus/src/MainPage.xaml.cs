@@ -125,8 +125,8 @@ namespace Zeus
             {
                 System.IO.Stream stream = ofd.File.OpenRead();
                 videoDocument videoDocument = new videoDocument(stream);
-                videowindow viewvidoe = new videowindow(videoDocument);
-                viewvidoe.Show();
+                videowindow videoWindow = new videowindow(videoDocument);
+                videoWindow.Show();
 
 
             }

@@ -25,25 +25,25 @@ namespace Zeus.UserControls
 
         private void button_play_Click(object sender, RoutedEventArgs e)
         {
-            mediaaaa.Play();
+            media.Play();
         }
 
         private void button_stop_Click(object sender, RoutedEventArgs e)
         {
-            mediaaaa.Stop();
+            media.Stop();
         }
 
         private void button_pause_Click(object sender, RoutedEventArgs e)
         {
-            mediaaaa.Pause();
+            media.Pause();
         }
 
         /// <summary>
         /// The slider spans 0 to 1, matching MediaElement.Volume's range, so no scaling is needed.
         /// </summary>
-        private void silder_1_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
+        private void slider_1_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
-            mediaaaa.Volume = silder_1.Value;
+            media.Volume = slider_1.Value;
         }
         
 

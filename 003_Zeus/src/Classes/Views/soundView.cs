@@ -14,7 +14,7 @@ namespace Zeus.Classes.Views
             : base(soundDoc)
         {
             this.CDocument = soundDoc;
-            child.mediaaaa.SetSource(soundDoc.Stream);
+            child.media.SetSource(soundDoc.Stream);
             Render();
         }
         public override void Initialize()

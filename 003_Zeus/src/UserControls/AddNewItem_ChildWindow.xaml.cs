@@ -13,9 +13,7 @@ namespace Zeus.UserControls
 
             // The dialog opens on the image category, filled the same way as clicking
             // ImageListBoxItem.
-            System.Collections.Generic.List<ImageOfItems> AddItems = new System.Collections.Generic.List<ImageOfItems>();
-
-            AddItems = AddImageImplementaion.AddImageItems();
+            System.Collections.Generic.List<ImageOfItems> AddItems = AddImageImplementaion.AddImageItems();
 
             for (int i = 0; i < AddItems.Count; i++)
             {
@@ -44,9 +42,7 @@ namespace Zeus.UserControls
             // another copy of the list.
             this.ListBox_Items.Items.Clear();
 
-            System.Collections.Generic.List<ImageOfItems> AddItems = new System.Collections.Generic.List<ImageOfItems>();
-
-            AddItems = AddImageImplementaion.AddImageItems();
+            System.Collections.Generic.List<ImageOfItems> AddItems = AddImageImplementaion.AddImageItems();
 
             for (int i = 0; i < AddItems.Count; i++)
             {
@@ -57,11 +53,9 @@ namespace Zeus.UserControls
         private void MeshListBoxItem_MouseLeftButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             this.ListBox_Items.Items.Clear();
-            System.Collections.Generic.List<ImageOfItems> AddItems = new System.Collections.Generic.List<ImageOfItems>();
-
             // Mesh, sound and video entries also come back as ImageOfItems, the one item type this
             // list is filled with.
-            AddItems = AddImageImplementaion.AddMeshItems();
+            System.Collections.Generic.List<ImageOfItems> AddItems = AddImageImplementaion.AddMeshItems();
 
             for (int i = 0; i < AddItems.Count; i++)
             {
@@ -72,9 +66,7 @@ namespace Zeus.UserControls
         private void SoundListBoxItem_MouseLeftButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             this.ListBox_Items.Items.Clear();
-            System.Collections.Generic.List<ImageOfItems> AddItems = new System.Collections.Generic.List<ImageOfItems>();
-
-            AddItems = AddImageImplementaion.AddSoundItems();
+            System.Collections.Generic.List<ImageOfItems> AddItems = AddImageImplementaion.AddSoundItems();
 
             for (int i = 0; i < AddItems.Count; i++)
             {
@@ -86,9 +78,7 @@ namespace Zeus.UserControls
         {
             this.ListBox_Items.Items.Clear();
 
-            System.Collections.Generic.List<ImageOfItems> AddItems = new System.Collections.Generic.List<ImageOfItems>();
-
-            AddItems = AddImageImplementaion.AddVideoItems();
+            System.Collections.Generic.List<ImageOfItems> AddItems = AddImageImplementaion.AddVideoItems();
 
             for (int i = 0; i < AddItems.Count; i++)
             {

@@ -44,7 +44,7 @@ namespace Zeus.UserControls
             Button element = (args.Source as Button);
             // The template gives the close button its tab's MyViewModel as DataContext. Any other
             // DataContext leaves the tabs unchanged.
-            MyViewModel viewModel = ((FrameworkElement)element).DataContext as MyViewModel;
+            MyViewModel viewModel = element.DataContext as MyViewModel;
 
             if (viewModel != null)
             {

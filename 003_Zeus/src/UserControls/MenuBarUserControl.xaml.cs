@@ -77,7 +77,7 @@ namespace Zeus.UserControls
         /// This Method whill import sound to the the project
         /// </summary>
 
-        #region (Methode) private void MenuItem_Click_OpenSound(object sender, RoutedEventArgs e)
+        #region (Methode) private void MenuItemClickImportSound(object sender, RoutedEventArgs e)
         private void MenuItemClickImportSound(object sender, RoutedEventArgs e)
         {
             // Silverlight allows ShowDialog only from a user-initiated handler such as this click.
@@ -193,8 +193,8 @@ namespace Zeus.UserControls
         {
             if (_counterSolutionExplorer == 0)
             {
-                // The payload is null; subscribers such as ErrorListUserControl.ChangeState ignore
-                // it.
+                // The payload is null; its subscriber, SolutionExplorerUserControl.ChangeState,
+                // ignores it.
                 App.EventAggegator.GetEvent<ViewSolutionExplorer>().Publish(null);
                 _counterSolutionExplorer++;
             }
@@ -256,10 +256,9 @@ namespace Zeus.UserControls
 
         void comp_GetErrorsCompleted(object sender, GetErrorsCompletedEventArgs e)
         {
-            List<ErrorItem> _errorItems = new List<ErrorItem>();
             // Reading Result throws if the service call failed, so a failed call never reaches the
             // count below.
-            _errorItems = e.Result.ToList();
+            List<ErrorItem> _errorItems = e.Result.ToList();
 
             MessageBox.Show(_errorItems.Count.ToString());
         }

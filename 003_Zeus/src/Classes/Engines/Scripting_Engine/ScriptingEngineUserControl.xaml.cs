@@ -39,7 +39,7 @@ namespace Zeus.Classes.Engines.Scripting_Engine
         /// This Event Is From The Open Button
         /// </param>
         /// <param name="e"></param>
-        #region (private Methode) OpenMenu(Done)
+        #region (private Methode) OpenMenu
         private void Open_Click(object sender, RoutedEventArgs e)
         {
             // An empty name loads a file picked from disk. Any other text, even spaces, is treated
@@ -103,8 +103,7 @@ namespace Zeus.Classes.Engines.Scripting_Engine
 
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-            var strFileName = string.Empty;
-            strFileName = TxtFileName.Text;
+            var strFileName = TxtFileName.Text;
             SetData(TxtFileData.Text, strFileName);
         }
 

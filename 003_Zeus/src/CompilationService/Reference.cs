@@ -12,18 +12,7 @@ namespace Zeus.CompilationService {
         
         private string ErrorTextField;
 
-        private System.ComponentModel.PropertyChangedEventHandler propertyChangedHandler;
-
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            add {
-                this.propertyChangedHandler = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(this.propertyChangedHandler, value)));
-            }
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove {
-                this.propertyChangedHandler = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(this.propertyChangedHandler, value)));
-            }
-        }
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string ErrorFile {
@@ -78,7 +67,7 @@ namespace Zeus.CompilationService {
         }
         
 		protected void RaisePropertyChanged(string propertyName) {
-			System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
+			System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
 			if ((propertyChanged != null)) {
 				propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
 			}

@@ -60,9 +60,8 @@ namespace Zeus {
                 errorMsg = errorMsg.Replace('"', '\'').Replace("\r\n", "\\n");
 
                 // Throwing in page script makes the error visible to the hosting page.
-                System.Windows.Browser.HtmlPage.Window.Eval(("throw new Error(\"" 
-                                          + ("Unhandled Error in Silverlight Application " + errorMsg 
-                                          + "\");")));
+                System.Windows.Browser.HtmlPage.Window.Eval("throw new Error(\"Unhandled Error in Silverlight Application "
+                                                            + errorMsg + "\");");
             }
                   
             catch (System.Exception) {
